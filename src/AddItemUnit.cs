@@ -77,10 +77,10 @@ namespace CyveTix
 
         private void button_ok_Click(object sender, EventArgs e)
         {
-            // Index 2 is the third commission type, the percentage one, so only that type's value
-            // must lie between 0 and 100. The other types are not range-checked here.
-            if ((comboBox_commission_worker.SelectedIndex == 2 && (float.Parse(textBox_cvalue_worker.Text) > 100 || float.Parse(textBox_cvalue_worker.Text) < 0))
-                || (comboBox_commission_seller.SelectedIndex == 2 && (float.Parse(textBox_cvalue_seller.Text) > 100 || float.Parse(textBox_cvalue_seller.Text) < 0)))
+            // Index 1 is the ratio commission type, so only that type's value must lie between 0
+            // and 100. The other types are not range-checked here.
+            if ((comboBox_commission_worker.SelectedIndex == 1 && (float.Parse(textBox_cvalue_worker.Text) > 100 || float.Parse(textBox_cvalue_worker.Text) < 0))
+                || (comboBox_commission_seller.SelectedIndex == 1 && (float.Parse(textBox_cvalue_seller.Text) > 100 || float.Parse(textBox_cvalue_seller.Text) < 0)))
             {
                 MessageBox.Show(Properties.Resources.ai_note_wrongticheng, Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

@@ -160,7 +160,7 @@ namespace CyveTix
                 cutpaper = 1;
 
             String s = "insert print_devices(print_device_id,print_device_name,printer_name,paper_width,check_info_print,header,trailer,baud_rate,redirection_device_id,print_table_number,parity_type,num_data_bit,num_stop_bits)";
-            s += " values(1,'" + Properties.Resources.printstep1_shouyin;
+            s += " values(1,'" + common.DbFormatStr(textBox_name.Text);
             s += "','" + common.DbFormatStr(comboBox_printer.Text) + "',";
             // The ON DUPLICATE KEY UPDATE branch rewrites only the columns listed after it. Baud
             // rate, parity and bit settings are written only when row 1 is first created.

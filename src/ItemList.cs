@@ -1965,6 +1965,7 @@ namespace CyveTix
             this.treeView1.TabIndex = 0;
             this.treeView1.AfterLabelEdit += new NodeLabelEditEventHandler(this.treeView1_AfterLabelEdit);
             this.treeView1.AfterSelect += new TreeViewEventHandler(this.treeView1_AfterSelect);
+            this.treeView1.MouseClick += new MouseEventHandler(this.treeView1_MouseClick);
 
             // ItemList
             this.AutoScaleMode = AutoScaleMode.None;

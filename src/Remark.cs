@@ -495,6 +495,11 @@ namespace CyveTix
                         str3 = str3 + ",remark_group_name= '" + common.DbFormatStr(str4);
                         str3 = str3 + "' where remark_group_id=" + name;
                         database.getTableFromSql(str3);
+                        OdbcCommand command = new OdbcCommand("update remark_item set remark_group_id=? where remark_group_id=?", database.openConnection());
+                        command.Parameters.Add(new OdbcParameter("new_id", str));
+                        command.Parameters.Add(new OdbcParameter("old_id", name));
+                        command.ExecuteNonQuery();
+                        command.Dispose();
                     }
                     node.Name = str;
                     node.Text = node.Name + "-" + str4;
@@ -788,7 +793,7 @@ namespace CyveTix
             this.treeView1.TabIndex = 8;
             this.treeView1.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.treeView1_AfterLabelEdit);
             this.treeView1.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView1_AfterSelect);
-            this.treeView1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.treeView1_MouseClick);
+            this.treeView1.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.treeView1_NodeMouseDoubleClick);
             this.treeView1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.treeView1_MouseClick);
             // 
             // Remark

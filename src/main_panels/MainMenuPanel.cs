@@ -21,9 +21,9 @@ namespace CyveTix.main_panels
             LayoutCommandStrip();
         }
         /// <summary>
-        /// Places the strips in three columns at x = 20, 285 and 555. Rows start at y = 60 and step
-        /// by 60, so a column's fifth strip sits at y = 300. A new strip in a full column would go
-        /// at y = 360, inside the 463-pixel panel height.
+        /// Places the strips in three columns at x = 20, 285 and 555, five strips in each. Rows start
+        /// at y = 60 and step by 60, so a column's fifth strip sits at y = 300. A new strip in a full
+        /// column would go at y = 360, inside the 463-pixel panel height.
         /// </summary>
         public void LayoutCommandStrip()
         {
@@ -35,6 +35,8 @@ namespace CyveTix.main_panels
                 this.Controls.Add(new CommandStrip(Properties.Resources.controlitem, Properties.Resources.il_title_2, new EventHandler(ll_cplb_LinkClicked), new Point(20, 60)));
                 this.Controls.Add(new CommandStrip(Properties.Resources.controlitem, Properties.Resources.iu_title, new EventHandler(ll_ggsd_LinkClicked), new Point(20, 120)));
                 this.Controls.Add(new CommandStrip(Properties.Resources.controlitem, Properties.Resources.main_btn_importitem, new EventHandler(ll_cpdr_Click), new Point(20, 180)));
+                this.Controls.Add(new CommandStrip(Properties.Resources.controlitem, Properties.Resources.ic_title, new EventHandler(ll_cpfl_LinkClicked), new Point(20, 240)));
+                this.Controls.Add(new CommandStrip(Properties.Resources.controlitem, Properties.Resources.main_btn_twpz, new EventHandler(ll_twpz_LinkClicked), new Point(20, 300)));
             }
             //财务类
             {

@@ -22,8 +22,8 @@ namespace CyveTix.main_panels
 
 		/// <summary>
 		/// Two groups of strips in columns at x = 20, 285 and 555, with rows 60 pixels apart
-		/// starting at y = 60. The first two columns hold three strips each and the third holds
-		/// two.
+		/// starting at y = 60. The first column holds four strips, the second and third three
+		/// each.
 		/// </summary>
 		private void LayoutCommandStrip()
 		{
@@ -41,6 +41,9 @@ namespace CyveTix.main_panels
 			CommandStrip csdyw=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_printtail,
    				new EventHandler(ll_dyw_LinkClicked),new Point(20,180));
 			this.Controls.Add(csdyw);
+			CommandStrip csdyjxd=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_dyjxd,
+   				new EventHandler(ll_dyjxd_LinkClicked),new Point(20,240));
+			this.Controls.Add(csdyjxd);
 			CommandStrip _ztgl=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_table_2,
    				new EventHandler(ll_ztgl_Click),new Point(285,60));
 			this.Controls.Add(_ztgl);
@@ -59,6 +62,9 @@ namespace CyveTix.main_panels
 			CommandStrip _gx=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_cusdisplay,
    				new EventHandler(ll_gx_LinkClicked),new Point(555,120));
 			this.Controls.Add(_gx);
+			CommandStrip _bbsz=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_webbbsz,
+   				new EventHandler(ll_bbsz_LinkClicked),new Point(555,180));
+			this.Controls.Add(_bbsz);
 			// ResumeLayout(false) skips the pending layout, so PerformLayout below runs it exactly
 			// once.
 			this.ResumeLayout(false);

@@ -185,7 +185,7 @@ namespace CyveTix.main_panels
 		
 		private void ll_remark_Click(object sender, EventArgs e)
 		{
-			Remark2 _rk=new Remark2();
+			Remark _rk=new Remark();
 			common.setFont(_rk);
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_remark;
 			common.setHelp(_rk,_chmstr);

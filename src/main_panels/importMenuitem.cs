@@ -666,8 +666,8 @@ namespace CyveTix.main_panels
                 }
             }
             {
-                string strCondimentsName = GetString(4, sheetNames);
-                string strCondimentName = GetString(5, sheetNames);
+                string strCondimentsName = GetString(5, sheetNames);
+                string strCondimentName = GetString(4, sheetNames);
                 // Condiments are imported only when both condiment sheet names are found.
                 // Otherwise this part is skipped without a message.
                 if (strCondimentsName.Length >0 && strCondimentName.Length>0)//如果表的名字没有错

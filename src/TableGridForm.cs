@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using Microsoft.Data.Odbc;
+
+namespace CyveTix
+{
+    /// <summary>
+    /// Shows one table in a grid. Save writes the added, changed and deleted rows back, keyed on
+    /// the first column; Close leaves without saving.
+    /// </summary>
+    public class TableGridForm : Form
+    {
+        protected DataGridView grid = new DataGridView();
+        private Button button_save = new Button();
+        private Button button_close = new Button();
+        private string tableName;
+
+        public DataTable Table { get; private set; }
+
+        public TableGridForm(string caption, string table)
+        {
+            tableName = table;
+            this.Text = caption;
+            this.Icon = Properties.Resources.cyveTix;
+            this.ClientSize = new Size(760, 480);
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.MinimizeBox = false;
+
+            button_save.Text = Properties.Resources.btn_save;
+            button_close.Text = Properties.Resources.btn_close;
+            button_save.Size = button_close.Size = new Size(90, 32);
+            button_save.Anchor = button_close.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            button_save.Location = new Point(560, 440);
+            button_close.Location = new Point(660, 440);
+            button_save.Click += button_save_Click;
+            button_close.Click += (s, e) => this.Close();
+
+            grid.Location = new Point(8, 8);
+            grid.Size = new Size(744, 424);
+            grid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            grid.BackgroundColor = SystemColors.ControlLightLight;
+            // A value the column type cannot take keeps the cell in edit mode instead of throwing.
+            grid.DataError += (s, e) => e.ThrowException = false;
+
+            this.Controls.Add(grid);
+            this.Controls.Add(button_save);
+            this.Controls.Add(button_close);
+            LoadTable();
+        }
+
+        /// <summary>Reads the whole table again; unsaved edits are dropped.</summary>
+        public void LoadTable()
+        {
+            Table = database.getTableFromSql("select * from " + tableName);
+            Table.AcceptChanges();
+            // Unbinding first makes the grid drop the rows it built for the old table.
+            grid.DataSource = null;
+            grid.DataSource = Table;
+        }
+
+        /// <summary>Centres the dialog on the screen.</summary>
+        public void MoveLocation()
+        {
+            Rectangle s = Screen.PrimaryScreen.WorkingArea;
+            this.StartPosition = FormStartPosition.Manual;
+            this.Location = new Point(s.Left + (s.Width - this.Width) / 2, s.Top + (s.Height - this.Height) / 2);
+        }
+
+        /// <summary>
+        /// Writes every added, changed and deleted row with its own statement. A statement the
+        /// database refuses is skipped; the messages of all refused statements come back, one a
+        /// line ("" when everything was written).
+        /// </summary>
+        public string WriteChanges()
+        {
+            grid.EndEdit();
+            BindingContext[Table].EndCurrentEdit();
+            List<string> errors = new List<string>();
+            if (Table.Columns.Count == 0) return "";
+            string key = "`" + Table.Columns[0].ColumnName + "`";
+            foreach (DataRow row in Table.Rows)
+            {
+                List<object> values = new List<object>();
+                string sql;
+                if (row.RowState == DataRowState.Added)
+                {
+                    List<string> cols = new List<string>();
+                    List<string> marks = new List<string>();
+                    foreach (DataColumn c in Table.Columns)
+                    {
+                        // Empty cells are left out so the column's default applies.
+                        if (row[c] == DBNull.Value) continue;
+                        cols.Add("`" + c.ColumnName + "`");
+                        marks.Add("?");
+                        values.Add(row[c]);
+                    }
+                    if (cols.Count == 0) continue;
+                    sql = "INSERT INTO " + tableName + " (" + string.Join(",", cols) + ") VALUES (" + string.Join(",", marks) + ")";
+                }
+                else if (row.RowState == DataRowState.Modified)
+                {
+                    List<string> sets = new List<string>();
+                    foreach (DataColumn c in Table.Columns)
+                    {
+                        sets.Add("`" + c.ColumnName + "`=?");
+                        values.Add(row[c]);
+                    }
+                    values.Add(row[0, DataRowVersion.Original]);
+                    sql = "UPDATE " + tableName + " SET " + string.Join(",", sets) + " WHERE " + key + "=?";
+                }
+                else if (row.RowState == DataRowState.Deleted)
+                {
+                    values.Add(row[0, DataRowVersion.Original]);
+                    sql = "DELETE FROM " + tableName + " WHERE " + key + "=?";
+                }
+                else continue;
+
+                try
+                {
+                    using (OdbcCommand cmd = new OdbcCommand(sql, database.openConnection()))
+                    {
+                        for (int i = 0; i < values.Count; i++)
+                            cmd.Parameters.Add(new OdbcParameter("p" + i, values[i]));
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    errors.Add(ex.Message);
+                }
+            }
+            return string.Join(Environment.NewLine, errors);
+        }
+
+        private void button_save_Click(object sender, EventArgs e)
+        {
+            string errors = WriteChanges();
+            if (errors.Length > 0)
+            {
+                MessageBox.Show(errors, Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            LoadTable();
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CyveTix.Tests
+{
+    /// <summary>
+    /// Drives the program's modal dialogs and message boxes: a timer on the UI thread hands each
+    /// newly shown form to the test once, then closes it if the test left it open.
+    /// </summary>
+    public static class Ui
+    {
+        /// <summary>Texts of the message boxes shown during the last Run.</summary>
+        public static List<string> Messages = new List<string>();
+
+        /// <summary>The answer a Yes/No message box gets.</summary>
+        public static DialogResult Answer = DialogResult.Yes;
+
+        public static void Run(Action trigger, Action<Form> onForm = null)
+        {
+            Messages.Clear();
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (seen.Contains(f) || !f.Visible)
+                        continue;
+                    seen.Add(f);
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        Messages.Add((string)text.GetValue(f));
+                        MessageBoxButtons buttons = (MessageBoxButtons)f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                        f.DialogResult = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? Answer : DialogResult.OK;
+                        continue;
+                    }
+                    if (onForm != null)
+                        onForm(f);
+                    if (!f.IsDisposed && f.Visible)
+                        f.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                trigger();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+                Answer = DialogResult.Yes;
+            }
+        }
+
+        /// <summary>Calls a private handler such as a panel's strip click.</summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            return m.Invoke(target, args);
+        }
+
+        /// <summary>A private field of a form, such as one of its controls.</summary>
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+        }
+    }
+
+    /// <summary>Loads src/schema.sql into the test database, so each test starts from the shipped rows.</summary>
+    public static class Db
+    {
+        public static void Reset()
+        {
+            string schema = Path.Combine(Path.GetDirectoryName(typeof(Db).Assembly.Location), "schema.sql");
+            ProcessStartInfo psi = new ProcessStartInfo("mysql", "-h127.0.0.1 -ucyvetix -pcyvetix --default-character-set=utf8mb4 cyvetix")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardError = true
+            };
+            using (Process p = Process.Start(psi))
+            {
+                p.StandardInput.Write(File.ReadAllText(schema));
+                p.StandardInput.Close();
+                string err = p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, err);
+            }
+            login.user_id = "999";
+            login.user_pwd = "999";
+        }
+
+        public static string Value(string sql)
+        {
+            return database.queryValue(sql);
+        }
+    }
+}
