@@ -81,7 +81,7 @@ namespace CyveTix.Tests
     {
         public static void Reset()
         {
-            string schema = Path.Combine(Path.GetDirectoryName(typeof(Db).Assembly.Location), "schema.sql");
+            string schema = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql");
             ProcessStartInfo psi = new ProcessStartInfo("mysql", "-h127.0.0.1 -ucyvetix -pcyvetix --default-character-set=utf8mb4 cyvetix")
             {
                 UseShellExecute = false,
