@@ -330,6 +330,11 @@ namespace CyveTix
             return noDiscount ? (noService ? 4 : 3) : (noService ? 5 : 6);
         }
 
+        internal static string ClassCaption()
+        {
+            return Resources.il_weight + "/" + Resources.il_discount + "/" + Resources.il_service;
+        }
+
         internal static void ShowClassId(int classId, CheckBox weight, CheckBox noDiscount, CheckBox noService)
         {
             weight.Checked = noDiscount.Checked = noService.Checked = false;
@@ -457,7 +462,7 @@ namespace CyveTix
             Put(this, new Label(), "label_slu", Resources.il_slu, x3, 120, 110);
             comboBox_slu = Put(this, new ComboBox(), "comboBox_slu", "", x4, 120, w);
 
-            GroupBox gb = Put(this, new GroupBox(), "groupBox_class", Resources.id_gb_1, x1 + 10, 152, 570);
+            GroupBox gb = Put(this, new GroupBox(), "groupBox_class", ClassCaption(), x1 + 10, 152, 570);
             gb.Height = 50;
             checkBox_weight = Put(gb, new CheckBox(), "checkBox_weight", Resources.im_cb_weight, 25, 20, 150);
             checkBox_nodiscount = Put(gb, new CheckBox(), "checkBox_nodiscount", Resources.im_cb_discount, 200, 20, 150);

@@ -175,7 +175,7 @@ namespace CyveTix
             int x = 190, w = 170;
             checkBox_type = Tick("checkBox_type", Resources.im_gb_type_2, 45);
             comboBox_type = AddItem.Put(this, new ComboBox(), "comboBox_type", "", x, 45, w);
-            checkBox_class = Tick("checkBox_class", Resources.id_gb_1, 80);
+            checkBox_class = Tick("checkBox_class", AddItem.ClassCaption(), 80);
             checkBox_weight = AddItem.Put(this, new CheckBox(), "checkBox_weight", Resources.im_cb_weight, x, 80, 110);
             checkBox_nodiscount = AddItem.Put(this, new CheckBox(), "checkBox_nodiscount", Resources.im_cb_discount, x + 115, 80, 110);
             checkBox_noservice = AddItem.Put(this, new CheckBox(), "checkBox_noservice", Resources.im_cb_service, x + 230, 80, 120);

@@ -13,7 +13,7 @@ namespace CyveTix
     /// </summary>
     public class TableGridForm : Form
     {
-        protected DataGridView grid = new DataGridView();
+        private DataGridView grid;
         private Button button_save = new Button();
         private Button button_close = new Button();
         private string tableName;
@@ -38,27 +38,34 @@ namespace CyveTix
             button_save.Click += button_save_Click;
             button_close.Click += (s, e) => this.Close();
 
-            grid.Location = new Point(8, 8);
-            grid.Size = new Size(744, 424);
-            grid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            grid.BackgroundColor = SystemColors.ControlLightLight;
-            // A value the column type cannot take keeps the cell in edit mode instead of throwing.
-            grid.DataError += (s, e) => e.ThrowException = false;
-
-            this.Controls.Add(grid);
             this.Controls.Add(button_save);
             this.Controls.Add(button_close);
             LoadTable();
         }
 
-        /// <summary>Reads the whole table again; unsaved edits are dropped.</summary>
+        /// <summary>
+        /// Reads the whole table again into a new grid; unsaved edits are dropped. (Mono's grid,
+        /// once a row was typed into its new-row line, shows a rebound table one row short.)
+        /// </summary>
         public void LoadTable()
         {
             Table = database.getTableFromSql("select * from " + tableName);
             Table.AcceptChanges();
-            // Unbinding first makes the grid drop the rows it built for the old table.
-            grid.DataSource = null;
-            grid.DataSource = Table;
+            DataGridView g = new DataGridView();
+            g.Location = new Point(8, 8);
+            g.Size = new Size(ClientSize.Width - 16, ClientSize.Height - 56);
+            g.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            g.BackgroundColor = SystemColors.ControlLightLight;
+            // A value the column type cannot take keeps the cell in edit mode instead of throwing.
+            g.DataError += (s, e) => e.ThrowException = false;
+            g.DataSource = Table;
+            if (grid != null)
+            {
+                this.Controls.Remove(grid);
+                grid.Dispose();
+            }
+            grid = g;
+            this.Controls.Add(grid);
         }
 
         /// <summary>Centres the dialog on the screen.</summary>
