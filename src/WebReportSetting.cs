@@ -78,10 +78,10 @@ namespace CyveTix
                 textBox_url.Text = dtab_jsfa.Rows[0]["cr_url"].ToString();
                 textBox_serverUser.Text = dtab_jsfa.Rows[0]["cr_res_id"].ToString();
                 textBox_serverPwd.Text = dtab_jsfa.Rows[0]["cr_res_pwd"].ToString();
-                // Setting Text makes the picker parse the stored string into its Value; an empty
-                // string resets it.
-                dateTimePicker_lastendtime.Text = dtab_jsfa.Rows[0]["cr_last_endtime"].ToString();
-                dateTimePicker_lasttime.Text = dtab_jsfa.Rows[0]["cr_last_time"].ToString();
+                // Setting Text makes the picker parse the stored time into its Value, so it is
+                // written in the picker's own custom format; NULL gives "", which resets it.
+                dateTimePicker_lastendtime.Text = String.Format("{0:" + dateTimePicker_lastendtime.CustomFormat + "}", dtab_jsfa.Rows[0]["cr_last_endtime"]);
+                dateTimePicker_lasttime.Text = String.Format("{0:" + dateTimePicker_lasttime.CustomFormat + "}", dtab_jsfa.Rows[0]["cr_last_time"]);
                
             }
         }

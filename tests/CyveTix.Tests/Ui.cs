@@ -50,12 +50,24 @@ namespace CyveTix.Tests
                 }
             };
             timer.Start();
+            // A screen that never lets go (a message box shown again and again, a loop) ends the
+            // test run instead of hanging it; the texts shown so far tell where it was.
+            System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+            new System.Threading.Thread(() =>
+            {
+                if (!done.WaitOne(TimeSpan.FromSeconds(120)))
+                {
+                    Console.Error.WriteLine("Ui.Run did not finish; messages: " + string.Join(" | ", Messages.Take(20)));
+                    Environment.Exit(3);
+                }
+            }) { IsBackground = true }.Start();
             try
             {
                 trigger();
             }
             finally
             {
+                done.Set();
                 timer.Stop();
                 timer.Dispose();
                 Answer = DialogResult.Yes;
