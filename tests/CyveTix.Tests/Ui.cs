@@ -27,29 +27,7 @@ namespace CyveTix.Tests
         {
             Messages.Clear();
             HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (seen.Contains(f) || !f.Visible)
-                        continue;
-                    seen.Add(f);
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (text != null)
-                    {
-                        Messages.Add((string)text.GetValue(f));
-                        MessageBoxButtons buttons = (MessageBoxButtons)f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                        f.DialogResult = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? Answer : DialogResult.OK;
-                        continue;
-                    }
-                    if (onForm != null)
-                        onForm(f);
-                    if (!f.IsDisposed && f.Visible)
-                        f.Close();
-                }
-            };
-            timer.Start();
+            Timer timer = Watch(seen, onForm);
             // A screen that never lets go (a message box shown again and again, a loop) ends the
             // test run instead of hanging it; the texts shown so far tell where it was.
             System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
@@ -72,6 +50,49 @@ namespace CyveTix.Tests
                 timer.Dispose();
                 Answer = DialogResult.Yes;
             }
+        }
+
+        /// <summary>
+        /// Mono does not tick a timer again while its Tick runs, so the forms that onForm itself
+        /// opens are watched by a timer of their own.
+        /// </summary>
+        private static Timer Watch(HashSet<Form> seen, Action<Form> onForm)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (seen.Contains(f) || !f.Visible)
+                        continue;
+                    seen.Add(f);
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        Messages.Add((string)text.GetValue(f));
+                        MessageBoxButtons buttons = (MessageBoxButtons)f.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                        f.DialogResult = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? Answer : DialogResult.OK;
+                        continue;
+                    }
+                    if (onForm != null)
+                    {
+                        Timer inner = Watch(seen, null);
+                        try
+                        {
+                            onForm(f);
+                        }
+                        finally
+                        {
+                            inner.Stop();
+                            inner.Dispose();
+                        }
+                    }
+                    if (!f.IsDisposed && f.Visible)
+                        f.Close();
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         /// <summary>Calls a private handler such as a panel's strip click.</summary>
