@@ -8,12 +8,13 @@ using Microsoft.Data.Odbc;
 namespace CyveTix
 {
     /// <summary>
-    /// Shows one table in a grid. Save writes the added, changed and deleted rows back, keyed on
-    /// the first column; Close leaves without saving.
+    /// Shows one table in a grid. Add appends an empty row to fill in; Save writes the added,
+    /// changed and deleted rows back, keyed on the first column; Close leaves without saving.
     /// </summary>
     public class TableGridForm : Form
     {
         private DataGridView grid;
+        private Button button_add = new Button();
         private Button button_save = new Button();
         private Button button_close = new Button();
         private string tableName;
@@ -29,15 +30,19 @@ namespace CyveTix
             this.StartPosition = FormStartPosition.CenterScreen;
             this.MinimizeBox = false;
 
+            button_add.Text = Properties.Resources.str_insert_node;
             button_save.Text = Properties.Resources.btn_save;
             button_close.Text = Properties.Resources.btn_close;
-            button_save.Size = button_close.Size = new Size(90, 32);
-            button_save.Anchor = button_close.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            button_add.Size = button_save.Size = button_close.Size = new Size(90, 32);
+            button_add.Anchor = button_save.Anchor = button_close.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            button_add.Location = new Point(460, 440);
             button_save.Location = new Point(560, 440);
             button_close.Location = new Point(660, 440);
+            button_add.Click += button_add_Click;
             button_save.Click += button_save_Click;
             button_close.Click += (s, e) => this.Close();
 
+            this.Controls.Add(button_add);
             this.Controls.Add(button_save);
             this.Controls.Add(button_close);
             LoadTable();
@@ -56,6 +61,9 @@ namespace CyveTix
             g.Size = new Size(ClientSize.Width - 16, ClientSize.Height - 56);
             g.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             g.BackgroundColor = SystemColors.ControlLightLight;
+            // No new-row line: Mono's grid loses track of its rows when a row typed there is
+            // committed (an exception that ends the program); Add appends rows instead.
+            g.AllowUserToAddRows = false;
             // A value the column type cannot take keeps the cell in edit mode instead of throwing.
             g.DataError += (s, e) => e.ThrowException = false;
             g.DataSource = Table;
@@ -142,6 +150,14 @@ namespace CyveTix
             return string.Join(Environment.NewLine, errors);
         }
 
+        private void button_add_Click(object sender, EventArgs e)
+        {
+            Table.Rows.Add(Table.NewRow());
+            if (grid.Rows.Count > 0 && grid.Columns.Count > 0)
+                grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[0];
+            grid.Focus();
+        }
+
         private void button_save_Click(object sender, EventArgs e)
         {
             string errors = WriteChanges();
@@ -150,6 +166,8 @@ namespace CyveTix
                 MessageBox.Show(errors, Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             LoadTable();
+            // Under Mono the new grid gets no keys after a message box until it is focused.
+            grid.Focus();
         }
     }
 }

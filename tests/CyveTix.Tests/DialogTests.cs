@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CyveTix.main_panels;
+using Xunit;
+
+namespace CyveTix.Tests
+{
+    /// <summary>The settings dialogs the panels' strips open, the grid dialogs' saving, and backup/restore.</summary>
+    public class DialogTests
+    {
+        public DialogTests()
+        {
+            Db.Reset();
+        }
+
+        private static Control Panel(string name)
+        {
+            return (Control)Activator.CreateInstance(typeof(MainMenuPanel).Assembly.GetType("CyveTix.main_panels." + name));
+        }
+
+        [Theory]
+        [InlineData("MainMenuPanel", "ll_cplb_LinkClicked", "ItemList", null)]
+        [InlineData("MainMenuPanel", "ll_ggsd_LinkClicked", "ItemUnit", "item_unit")]
+        [InlineData("MainMenuPanel", "ll_cpdr_Click", "importMenuitem", null)]
+        [InlineData("MainMenuPanel", "ll_cpfl_LinkClicked", "itemClass", null)]
+        [InlineData("MainMenuPanel", "ll_twpz_LinkClicked", "itemCondiment", null)]
+        [InlineData("MainMenuPanel", "ll_zffs_LinkClicked", "itemPay", "payment")]
+        [InlineData("MainMenuPanel", "ll_fwf_LinkClicked", "itemService", "service_charge")]
+        [InlineData("MainMenuPanel", "ll_zk_LinkClicked", "itemDiscount", "discount")]
+        [InlineData("MainMenuPanel", "ll_djq_LinkClicked", "ticket", "ticket")]
+        [InlineData("MainMenuPanel", "ll_djqz_LinkClicked", "ticketClass", "ticket_class")]
+        [InlineData("MainMenuPanel", "ll_yggl_LinkClicked", "employee", "employee")]
+        [InlineData("MainMenuPanel", "ll_group_LinkClicked", "SkillerGroup", null)]
+        [InlineData("MainMenuPanel", "ll_level_LinkClicked", "SkillerLevel", "skiller_level")]
+        [InlineData("MainMenuPanel", "ll_ckrz_LinkClicked", "LogManage", "operation_log")]
+        [InlineData("OperationsPanel", "ll_dyj_LinkClicked", "printDevice", "print_devices")]
+        [InlineData("OperationsPanel", "ll_dyt_LinkClicked", "printHead", "descriptors_headers")]
+        [InlineData("OperationsPanel", "ll_dyw_LinkClicked", "printTrailer", "descriptors_trailers")]
+        [InlineData("OperationsPanel", "ll_dyjxd_LinkClicked", "AgilePrinterSet", null)]
+        [InlineData("OperationsPanel", "ll_ztgl_Click", "tables", "table_info")]
+        [InlineData("OperationsPanel", "ll_xfxz_Click", "consumeLimite", "consume_limit")]
+        [InlineData("OperationsPanel", "ll_ktxf_Click", "defaultItems", "order_detail_default")]
+        [InlineData("OperationsPanel", "ll_pos_LinkClicked", "posManage", "user_workstations")]
+        [InlineData("OperationsPanel", "ll_gx_LinkClicked", "cusDisplay", null)]
+        [InlineData("OperationsPanel", "ll_bbsz_LinkClicked", "WebReportSetting", null)]
+        [InlineData("ReportsPanel", "ll_bbzlb_LinkClicked", "reportMain", "major_group")]
+        [InlineData("ReportsPanel", "ll_bbzi_LinkClicked", "reportFamily", "family_group")]
+        [InlineData("ReportsPanel", "ll_ctsz_Click", "restaurant", "restaurant")]
+        [InlineData("ReportsPanel", "ll_remark_Click", "Remark", null)]
+        [InlineData("ReportsPanel", "ll_tax_Click", "TaxManagementForm", null)]
+        [InlineData("ReportsPanel", "ll_showcfg_Click", "ShowConfig", "show_config")]
+        [InlineData("ReportsPanel", "ll_yysj_Click", "restaurantPeriod", "restaurant_period")]
+        [InlineData("ReportsPanel", "ll_yysjz_Click", "periodClass", "period_class")]
+        [InlineData("ReportsPanel", "ll_yyddz_Click", "rvcCenterClass", "rvc_center_class")]
+        [InlineData("ReportsPanel", "ll_hsz_Click", "macros", "macros")]
+        [InlineData("ToolsPanel", "ll_sjbf_LinkClicked", "DBback", null)]
+        [InlineData("ToolsPanel", "ll_vipgl_LinkClicked", "VipManage", null)]
+        public void EveryStripOpensItsDialog(string panel, string handler, string form, string table)
+        {
+            string opened = null;
+            string[] columns = null;
+            Ui.Run(() => Ui.Call(Panel(panel), handler, null, EventArgs.Empty), f =>
+            {
+                if (opened != null) return;
+                opened = f.GetType().Name;
+                TableGridForm g = f as TableGridForm;
+                if (g != null)
+                    columns = g.Table.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName).ToArray();
+            });
+            Assert.Equal(form, opened);
+            Assert.Empty(Ui.Messages);
+            if (table != null)
+            {
+                string[] expected = database.getTableFromSql("select * from " + table).Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName).ToArray();
+                Assert.NotEmpty(expected);
+                Assert.Equal(expected, columns);
+            }
+        }
+
+        [Fact]
+        public void GridDialogSavesAddedChangedAndDeletedRowsAndReportsARefusedOne()
+        {
+            database.getTableFromSql("insert into payment(payment_id,payment_name) values(1,'cash'),(2,'card')");
+            Ui.Run(() => Ui.Call(new MainMenuPanel(), "ll_zffs_LinkClicked", null, EventArgs.Empty), f =>
+            {
+                System.Data.DataTable t = ((TableGridForm)f).Table;
+                // Add and Save are private to the base form: click their buttons.
+                Button add = f.Controls.OfType<Button>().Single(b => b.Text == Properties.Resources.str_insert_node);
+                Button save = f.Controls.OfType<Button>().Single(b => b.Text == Properties.Resources.btn_save);
+                add.PerformClick();
+                t.Rows[t.Rows.Count - 1]["payment_id"] = 3;
+                t.Rows[t.Rows.Count - 1]["payment_name"] = "voucher";
+                t.Select("payment_id=1")[0]["payment_name"] = "cash2";
+                t.Select("payment_id=2")[0].Delete();
+                t.Rows.Add(1, "twice");
+                save.PerformClick();
+            });
+            Assert.Equal("voucher", Db.Value("select payment_name from payment where payment_id=3"));
+            Assert.Equal("cash2", Db.Value("select payment_name from payment where payment_id=1"));
+            Assert.Equal("1", Db.Value("select count(*) from payment where payment_id=1"));
+            Assert.Equal("", Db.Value("select payment_name from payment where payment_id=2"));
+            Assert.Single(Ui.Messages);
+            Assert.Contains("Duplicate", Ui.Messages[0]);
+        }
+
+        [Fact]
+        public void StaffDialogRefusesAClassWithoutTheRight()
+        {
+            database.getTableFromSql("update employee_class set open_employee_info=0");
+            Ui.Run(() => Ui.Call(new MainMenuPanel(), "ll_yggl_LinkClicked", null, EventArgs.Empty),
+                f => Assert.True(false, "opened " + f.GetType().Name));
+            Assert.Equal(new[] { Properties.Resources.str_note_noaccess }, Ui.Messages);
+        }
+
+        [Fact]
+        public void BackupIsFor999OnlyAndRestoreBringsTheOldRowsBack()
+        {
+            login.user_id = "5";
+            Ui.Run(() => Ui.Call(new ToolsPanel(), "ll_sjbf_LinkClicked", null, EventArgs.Empty),
+                f => Assert.True(false, "opened " + f.GetType().Name));
+            Assert.Equal(new[] { Properties.Resources.p1_jjsj }, Ui.Messages);
+
+            login.user_id = "999";
+            database.getTableFromSql("insert into payment(payment_id,payment_name) values(1,'cash')");
+            string file = Path.GetTempFileName();
+            try
+            {
+                Ui.Run(() => Ui.Call(new ToolsPanel(), "ll_sjbf_LinkClicked", null, EventArgs.Empty), f =>
+                {
+                    DBback d = (DBback)f;
+                    Assert.True(d.Backup(file), d.LastError);
+                    database.getTableFromSql("update payment set payment_name='changed' where payment_id=1");
+                    database.getTableFromSql("insert into payment(payment_id,payment_name) values(2,'new')");
+                    Assert.True(d.Restore(file), d.LastError);
+                });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            Assert.Equal("cash", Db.Value("select payment_name from payment where payment_id=1"));
+            Assert.Equal("1", Db.Value("select count(*) from payment"));
+        }
+    }
+}
