@@ -1009,9 +1009,11 @@ namespace CyveTix.main_panels
             this.ActiveControl = textBox_fileName;
             if (MessageBox.Show(Resources.dbback_sure_delitem, Resources.login_note, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
             {
-                // Removes dishes but keeps condiments (item_type 1).
+                // Removes dishes but keeps condiments (item_type 1), then the unit lines left
+                // without an item, which a later import would otherwise double.
                 string strSql = "delete from menu_item where item_type != 1";
                 database.getTableFromSql(strSql);
+                database.getTableFromSql("delete from menu_unit_commission where item_id not in (select item_id from menu_item)");
 
                 // The 9999 secondary group survives. Only the main-group row that pairs 9999 with
                 // 9999 is kept below.

@@ -63,24 +63,107 @@ namespace Microsoft.Data.Odbc
 
         public int ExecuteNonQuery() { return inner.ExecuteNonQuery(); }
 
-        public object ExecuteScalar() { return inner.ExecuteScalar(); }
+        public object ExecuteScalar()
+        {
+            DataTable table = new DataTable();
+            using (System.Data.Odbc.OdbcDataReader reader = inner.ExecuteReader())
+            {
+                OdbcDataAdapter.Load(reader, table);
+            }
+            return table.Rows.Count > 0 && table.Columns.Count > 0 ? table.Rows[0][0] : null;
+        }
+
+        internal System.Data.Odbc.OdbcDataReader ExecuteReader() { return inner.ExecuteReader(); }
 
         public void Dispose() { inner.Dispose(); }
     }
 
+    /// <summary>
+    /// Fills tables row by row. Text is read as the driver's UTF-8 bytes: Mono's System.Data.Odbc
+    /// drops the last character of a text value that holds certain Chinese characters (those
+    /// whose UTF-16 low byte is D8-DB) when it decodes the driver's UTF-16 itself.
+    /// </summary>
     public sealed class OdbcDataAdapter : IDisposable
     {
-        private readonly System.Data.Odbc.OdbcDataAdapter inner;
+        private readonly OdbcCommand command;
 
         public OdbcDataAdapter(string selectCommandText, OdbcConnection connection)
         {
-            inner = new System.Data.Odbc.OdbcDataAdapter(selectCommandText, connection.Inner);
+            command = new OdbcCommand(selectCommandText, connection);
         }
 
-        public int Fill(DataSet dataSet, string srcTable) { return inner.Fill(dataSet, srcTable); }
+        public int Fill(DataSet dataSet, string srcTable)
+        {
+            DataTable table = dataSet.Tables.Contains(srcTable) ? dataSet.Tables[srcTable] : dataSet.Tables.Add(srcTable);
+            return Fill(table);
+        }
 
-        public int Fill(DataTable dataTable) { return inner.Fill(dataTable); }
+        public int Fill(DataTable dataTable)
+        {
+            using (System.Data.Odbc.OdbcDataReader reader = command.ExecuteReader())
+            {
+                return Load(reader, dataTable);
+            }
+        }
 
-        public void Dispose() { inner.Dispose(); }
+        internal static int Load(System.Data.Odbc.OdbcDataReader reader, DataTable table)
+        {
+            if (reader.FieldCount == 0)
+            {
+                return 0;
+            }
+            DataColumn[] columns = new DataColumn[reader.FieldCount];
+            System.Collections.Generic.HashSet<string> used = new System.Collections.Generic.HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            for (int i = 0; i < columns.Length; i++)
+            {
+                // Repeated names are numbered as DbDataAdapter numbers them: name, name1, name2.
+                string name = reader.GetName(i);
+                string unique = name;
+                for (int n = 1; used.Contains(unique); n++)
+                {
+                    unique = name + n;
+                }
+                used.Add(unique);
+                columns[i] = table.Columns.Contains(unique) ? table.Columns[unique] : table.Columns.Add(unique, reader.GetFieldType(i));
+            }
+            int rows = 0;
+            byte[] buffer = new byte[4096];
+            while (reader.Read())
+            {
+                DataRow row = table.NewRow();
+                for (int i = 0; i < columns.Length; i++)
+                {
+                    row[columns[i]] = reader.GetFieldType(i) == typeof(string) ? ReadText(reader, i, buffer) : reader.GetValue(i);
+                }
+                table.Rows.Add(row);
+                rows++;
+            }
+            table.AcceptChanges();
+            return rows;
+        }
+
+        /// <summary>
+        /// The value of text column i, or DBNull. GetBytes hands on the driver's bytes unchanged;
+        /// on a NULL it fails with an InvalidCastException, after which IsDBNull answers true.
+        /// </summary>
+        private static object ReadText(System.Data.Odbc.OdbcDataReader reader, int i, byte[] buffer)
+        {
+            System.IO.MemoryStream text = new System.IO.MemoryStream();
+            try
+            {
+                long read;
+                while ((read = reader.GetBytes(i, text.Length, buffer, 0, buffer.Length)) > 0)
+                {
+                    text.Write(buffer, 0, (int)read);
+                }
+            }
+            catch (InvalidCastException) when (reader.IsDBNull(i))
+            {
+                return DBNull.Value;
+            }
+            return System.Text.Encoding.UTF8.GetString(text.ToArray());
+        }
+
+        public void Dispose() { command.Dispose(); }
     }
 }

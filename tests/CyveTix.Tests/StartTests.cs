@@ -76,6 +76,14 @@ namespace CyveTix.Tests
         }
 
         [Fact]
+        public void ChineseTextReadsBackWhole()
+        {
+            database.getTableFromSql("insert into skiller_group(group_id,group_name) values(5,'站台服务员')");
+            Assert.Equal("站台服务员", database.queryValue("select group_name from skiller_group where group_id=5"));
+            Assert.Equal("", database.queryValue("select null"));
+        }
+
+        [Fact]
         public void ChineseSpellGivesTheInitials()
         {
             Assert.Equal("HSR", ChineseSpell.GetChineseSpell("红烧肉"));
