@@ -117,6 +117,10 @@ namespace CyveTix
             comboBox_commission_seller.Items.Add(Properties.Resources.im_label_ctype2);
             comboBox_commission_seller.SelectedIndex = 0;
 
+            // The designer leaves "button1"/"button2" on OK and Cancel, and their images carry no text.
+            button_ok.Text = Properties.Resources.ci_btn_ok;
+            button_cancel.Text = Properties.Resources.ci_btn_cancel;
+
             DataTable data = database.getTableFromSql("select unit_id,unit_name from item_unit");
             comboBox_unit.DataSource = data.Copy();
             comboBox_unit.DisplayMember = "unit_name";

@@ -122,8 +122,9 @@ namespace CyveTix
 
             common.SetDataView(dataGridView1);
 
-            // These override the designer values (72 and 241), so layout changes belong here.
-            splitContainer1.SplitterDistance = 35;
+            // These override the designer values (72 and 241), so layout changes belong here. The top
+            // band must be taller than the strip buttons' bottom edge (y = 52) or their captions are cut.
+            splitContainer1.SplitterDistance = 60;
             splitContainer3.SplitterDistance = 170;
 
             //窗体显示为最大化
@@ -1352,6 +1353,10 @@ namespace CyveTix
                     database.getTableFromSql("delete from bargain_price_item where bargain_item_number = " + item_id);
 
                     database.getTableFromSql("update order_detail_default set menu_item_id=0 where menu_item_id=" + item_id);
+                    OdbcCommand units = new OdbcCommand("delete from menu_unit_commission where item_id=?", database.openConnection());
+                    units.Parameters.Add(new OdbcParameter("item_id", item_id));
+                    units.ExecuteNonQuery();
+                    units.Dispose();
 
                     database.getTableFromSql("delete from menu_item where item_id=" + item_id);
 
