@@ -29,23 +29,6 @@ namespace CyveTix.Tests
             return f;
         }
 
-        /// <summary>
-        /// Edits a node's label as a user does: the editor opens, the label is typed and the edit
-        /// ends, which raises AfterLabelEdit. A refused label reopens the editor; it is then left.
-        /// </summary>
-        private static void LabelEdit(Form f, TreeNode node, string label)
-        {
-            MyTreeView tv = Ui.Field<MyTreeView>(f, "treeView1");
-            tv.SelectedNode = node;
-            node.BeginEdit();
-            tv.Controls.OfType<TextBox>().Single().Text = label;
-            node.EndEdit(false);
-            if (node.IsEditing)
-            {
-                node.EndEdit(true);
-            }
-        }
-
         [Fact]
         public void DisplaysAreAddedEditedRenamedAndDeleted()
         {
@@ -76,7 +59,7 @@ namespace CyveTix.Tests
 
                     // A new id is carried to the workstations that use the display.
                     database.getTableFromSql("insert into user_workstations(user_workstations_id,customer_display) values(1,1)");
-                    LabelEdit(f, tv.Nodes["1"], "5-Bar");
+                    Ui.LabelEdit(f, tv.Nodes["1"], "5-Bar");
                     Assert.Equal("Bar|1|3|19200|7|1|2", Db.Value(Row + 5));
                     Assert.Equal("5", Db.Value("select customer_display from user_workstations"));
 
@@ -109,11 +92,11 @@ namespace CyveTix.Tests
                     Assert.Same(tv.Nodes["1"], tv.SelectedNode);
 
                     // Labels without "id-", with a non-number id or with an id in use are refused.
-                    LabelEdit(f, tv.Nodes["1"], "A");
+                    Ui.LabelEdit(f, tv.Nodes["1"], "A");
                     Assert.Equal(Properties.Resources.str_note_wrong_idname, Ui.Messages.Last());
-                    LabelEdit(f, tv.Nodes["1"], "x-A");
+                    Ui.LabelEdit(f, tv.Nodes["1"], "x-A");
                     Assert.Equal(Properties.Resources.str_note_wrong_idname, Ui.Messages.Last());
-                    LabelEdit(f, tv.Nodes["1"], "2-A");
+                    Ui.LabelEdit(f, tv.Nodes["1"], "2-A");
                     Assert.Equal(Properties.Resources.str_id_exist, Ui.Messages.Last());
                 });
             }

@@ -27,28 +27,6 @@ namespace CyveTix.Tests
             return f;
         }
 
-        private static void Select(Form f, TreeNode node)
-        {
-            Ui.Field<MyTreeView>(f, "treeView1").SelectedNode = node;
-        }
-
-        /// <summary>
-        /// Edits a node's label as a user does: the editor opens, the label is typed and the edit
-        /// ends, which raises AfterLabelEdit. A refused label reopens the editor; it is then left.
-        /// </summary>
-        private static void LabelEdit(Form f, TreeNode node, string label)
-        {
-            MyTreeView tv = Ui.Field<MyTreeView>(f, "treeView1");
-            tv.SelectedNode = node;
-            node.BeginEdit();
-            tv.Controls.OfType<TextBox>().Single().Text = label;
-            node.EndEdit(false);
-            if (node.IsEditing)
-            {
-                node.EndEdit(true);
-            }
-        }
-
         [Fact]
         public void GroupsAndItemsAreAddedEditedMovedAndDeleted()
         {
@@ -68,7 +46,7 @@ namespace CyveTix.Tests
                 {
                     Ui.Call(f, "miNewRvc_Click", null, EventArgs.Empty);
                     Ui.Call(f, "miNewRvc_Click", null, EventArgs.Empty);
-                    Select(f, tv.Nodes["1"]);
+                    Ui.Select(f, tv.Nodes["1"]);
                     Ui.Field<TextBox>(f, "textBox_name").Text = "Kitchen";
                     Ui.Field<CheckBox>(f, "checkBox_opentable").Checked = true;
                     Ui.Field<CheckBox>(f, "checkBox_delete").Checked = true;
@@ -82,7 +60,7 @@ namespace CyveTix.Tests
                     Assert.Equal("No salt", Db.Value("select remark_item_name from remark_item where remark_item_id=1"));
 
                     // Reselecting the group shows its flags again.
-                    Select(f, tv.Nodes["1"]);
+                    Ui.Select(f, tv.Nodes["1"]);
                     Assert.True(Ui.Field<CheckBox>(f, "checkBox_delete").Checked);
                     Assert.False(Ui.Field<CheckBox>(f, "checkBox_preorder").Checked);
 
@@ -94,10 +72,10 @@ namespace CyveTix.Tests
                     Assert.Equal("", tv.myD1(moved, target));
                     Assert.Equal("2", Db.Value("select remark_group_id from remark_item where remark_item_id=1"));
 
-                    Select(f, moved);
+                    Ui.Select(f, moved);
                     Ui.Call(f, "miDeleteNode_Click", null, EventArgs.Empty);
                     Assert.Equal("0", Db.Value("select count(*) from remark_item"));
-                    Select(f, tv.Nodes["2"]);
+                    Ui.Select(f, tv.Nodes["2"]);
                     Ui.Call(f, "miDeleteNode_Click", null, EventArgs.Empty);
                     Assert.Equal("1", Db.Value("select group_concat(remark_group_id) from remark_group"));
                 });
@@ -115,10 +93,10 @@ namespace CyveTix.Tests
                 MyTreeView tv = Ui.Field<MyTreeView>(f, "treeView1");
                 Ui.Run(() =>
                 {
-                    LabelEdit(f, tv.Nodes["1"], "5-Bar");
+                    Ui.LabelEdit(f, tv.Nodes["1"], "5-Bar");
                     Assert.Equal("Bar", Db.Value("select remark_group_name from remark_group where remark_group_id=5"));
                     Assert.Equal("2", Db.Value("select count(*) from remark_item where remark_group_id=5"));
-                    LabelEdit(f, tv.Nodes["5"].Nodes["2"], "8-Ice");
+                    Ui.LabelEdit(f, tv.Nodes["5"].Nodes["2"], "8-Ice");
                     Assert.Equal("Ice|5", Db.Value("select concat(remark_item_name,'|',remark_group_id) from remark_item where remark_item_id=8"));
                 });
                 Assert.Empty(Ui.Messages);
@@ -150,27 +128,27 @@ namespace CyveTix.Tests
                 Ui.Run(() =>
                 {
                     // The last group is never deleted, and a group with items is not deleted.
-                    Select(f, tv.Nodes["1"]);
+                    Ui.Select(f, tv.Nodes["1"]);
                     Ui.Call(f, "miDeleteNode_Click", null, EventArgs.Empty);
                     Assert.Equal(new[] { Properties.Resources.str_cannot_delete }, Ui.Messages);
                     Ui.Call(f, "miNewRvc_Click", null, EventArgs.Empty);
-                    Select(f, tv.Nodes["1"]);
+                    Ui.Select(f, tv.Nodes["1"]);
                     Ui.Call(f, "miDeleteNode_Click", null, EventArgs.Empty);
                     Assert.Equal(Properties.Resources.str_del_note_error, Ui.Messages.Last());
                     Assert.Equal("1,2", Db.Value("select group_concat(remark_group_id order by remark_group_id) from remark_group"));
 
                     // Bad labels and an id in use are refused.
-                    LabelEdit(f, tv.Nodes["1"].Nodes["1"], "x");
+                    Ui.LabelEdit(f, tv.Nodes["1"].Nodes["1"], "x");
                     Assert.Equal(Properties.Resources.str_note_wrong_idname, Ui.Messages.Last());
-                    LabelEdit(f, tv.Nodes["1"].Nodes["1"], "0-x");
+                    Ui.LabelEdit(f, tv.Nodes["1"].Nodes["1"], "0-x");
                     Assert.Equal(Properties.Resources.str_note_wrong_idname, Ui.Messages.Last());
-                    LabelEdit(f, tv.Nodes["1"], "2-B");
+                    Ui.LabelEdit(f, tv.Nodes["1"], "2-B");
                     Assert.Equal(Properties.Resources.str_id_exist, Ui.Messages.Last());
 
                     // A blank name is not saved and keeps the selection.
-                    Select(f, tv.Nodes["1"].Nodes["1"]);
+                    Ui.Select(f, tv.Nodes["1"].Nodes["1"]);
                     Ui.Field<TextBox>(f, "textBox_name").Text = " ";
-                    Select(f, tv.Nodes["2"]);
+                    Ui.Select(f, tv.Nodes["2"]);
                     Assert.Equal(Properties.Resources.str_note_minlength, Ui.Messages.Last());
                     Assert.Same(tv.Nodes["1"].Nodes["1"], tv.SelectedNode);
                     Assert.Equal("x|1", Db.Value("select concat(remark_item_name,'|',remark_group_id) from remark_item"));

@@ -28,28 +28,6 @@ namespace CyveTix.Tests
             return f;
         }
 
-        private static void Select(Form f, TreeNode node)
-        {
-            Ui.Field<MyTreeView>(f, "treeView1").SelectedNode = node;
-        }
-
-        /// <summary>
-        /// Edits a node's label as a user does: the editor opens, the label is typed and the edit
-        /// ends, which raises AfterLabelEdit. A refused label reopens the editor; it is then left.
-        /// </summary>
-        private static void LabelEdit(Form f, TreeNode node, string label)
-        {
-            MyTreeView tv = Ui.Field<MyTreeView>(f, "treeView1");
-            tv.SelectedNode = node;
-            node.BeginEdit();
-            tv.Controls.OfType<TextBox>().Single().Text = label;
-            node.EndEdit(false);
-            if (node.IsEditing)
-            {
-                node.EndEdit(true);
-            }
-        }
-
         [Fact]
         public void TaxesAndGroupsAreAddedRenamedMovedAndDeleted()
         {
@@ -71,7 +49,7 @@ namespace CyveTix.Tests
                     Ui.Call(f, "miNewRvc_Click", null, EventArgs.Empty);
                     Assert.Equal(Properties.Resources.r_taxgroup, Db.Value("select tax_group_name from tax_group where tax_group_id=2"));
 
-                    Select(f, tv.Nodes["1"]);
+                    Ui.Select(f, tv.Nodes["1"]);
                     Ui.Call(f, "miNewNode_Click", null, EventArgs.Empty);
                     Assert.Equal(Properties.Resources.r_tax + "|1", Db.Value("select concat(tax_name,'|',tax_group) from tax where tax_id=1"));
                     Ui.Field<TextBox>(f, "textBox_name").Text = "VAT";
@@ -81,10 +59,10 @@ namespace CyveTix.Tests
                     Assert.Equal("VAT|V|5.50", Db.Value("select concat(tax_name,'|',display_name,'|',amount) from tax where tax_id=1"));
 
                     // A group's new id is carried to its taxes; a tax is renumbered and renamed.
-                    LabelEdit(f, tv.Nodes["1"], "7-Food");
+                    Ui.LabelEdit(f, tv.Nodes["1"], "7-Food");
                     Assert.Equal("Food", Db.Value("select tax_group_name from tax_group where tax_group_id=7"));
                     Assert.Equal("7", Db.Value("select tax_group from tax where tax_id=1"));
-                    LabelEdit(f, tv.Nodes["7"].Nodes["1"], "9-GST");
+                    Ui.LabelEdit(f, tv.Nodes["7"].Nodes["1"], "9-GST");
                     Assert.Equal("GST|7", Db.Value("select concat(tax_name,'|',tax_group) from tax where tax_id=9"));
 
                     // Moved to group 2 through the move-to menu, then back by drag and drop: the
@@ -100,10 +78,10 @@ namespace CyveTix.Tests
                     Assert.Equal("", tv.myD1(moved, target));
                     Assert.Equal("7", Db.Value("select tax_group from tax where tax_id=9"));
 
-                    Select(f, moved);
+                    Ui.Select(f, moved);
                     Ui.Call(f, "miDeleteNode_Click", null, EventArgs.Empty);
                     Assert.Equal("0", Db.Value("select count(*) from tax"));
-                    Select(f, tv.Nodes["7"]);
+                    Ui.Select(f, tv.Nodes["7"]);
                     Ui.Call(f, "miDeleteNode_Click", null, EventArgs.Empty);
                     Assert.Equal("2", Db.Value("select group_concat(tax_group_id) from tax_group"));
                 });
@@ -122,26 +100,26 @@ namespace CyveTix.Tests
                 Ui.Run(() =>
                 {
                     // A group that still has taxes is not deleted.
-                    Select(f, tv.Nodes["1"]);
+                    Ui.Select(f, tv.Nodes["1"]);
                     Ui.Call(f, "miDeleteNode_Click", null, EventArgs.Empty);
                     Assert.Equal(Properties.Resources.str_del_note_error, Ui.Messages.Last());
                     Assert.Equal("1", Db.Value("select count(*) from tax_group where tax_group_id=1"));
 
                     // Labels without "id-", with a non-number id or with an id in use are refused.
-                    LabelEdit(f, tv.Nodes["1"].Nodes["1"], "VAT");
+                    Ui.LabelEdit(f, tv.Nodes["1"].Nodes["1"], "VAT");
                     Assert.Equal(Properties.Resources.str_note_wrong_idname, Ui.Messages.Last());
-                    LabelEdit(f, tv.Nodes["1"].Nodes["1"], "x-VAT");
+                    Ui.LabelEdit(f, tv.Nodes["1"].Nodes["1"], "x-VAT");
                     Assert.Equal(Properties.Resources.str_note_wrong_idname, Ui.Messages.Last());
-                    LabelEdit(f, tv.Nodes["1"].Nodes["1"], "2-VAT");
+                    Ui.LabelEdit(f, tv.Nodes["1"].Nodes["1"], "2-VAT");
                     Assert.Equal(Properties.Resources.str_id_exist, Ui.Messages.Last());
-                    LabelEdit(f, tv.Nodes["1"], "2-C");
+                    Ui.LabelEdit(f, tv.Nodes["1"], "2-C");
                     Assert.Equal(Properties.Resources.str_id_exist, Ui.Messages.Last());
                     Assert.Equal("T|1", Db.Value("select concat(tax_name,'|',tax_group) from tax where tax_id=1"));
 
                     // A rate that is not a number is not saved, and the selection stays on the tax.
-                    Select(f, tv.Nodes["1"].Nodes["1"]);
+                    Ui.Select(f, tv.Nodes["1"].Nodes["1"]);
                     Ui.Field<TextBox>(f, "textBox_amount").Text = "abc";
-                    Select(f, tv.Nodes["2"]);
+                    Ui.Select(f, tv.Nodes["2"]);
                     Assert.Equal(Properties.Resources.str_note_wrong_number, Ui.Messages.Last());
                     Assert.Same(tv.Nodes["1"].Nodes["1"], tv.SelectedNode);
                     Assert.Equal("0.00", Db.Value("select amount from tax where tax_id=1"));

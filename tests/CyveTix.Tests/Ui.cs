@@ -102,6 +102,28 @@ namespace CyveTix.Tests
             return m.Invoke(target, args);
         }
 
+        public static void Select(Form f, TreeNode node)
+        {
+            Field<MyTreeView>(f, "treeView1").SelectedNode = node;
+        }
+
+        /// <summary>
+        /// Edits a node's label as a user does: the editor opens, the label is typed and the edit
+        /// ends, which raises AfterLabelEdit. A refused label reopens the editor; it is then left.
+        /// </summary>
+        public static void LabelEdit(Form f, TreeNode node, string label)
+        {
+            MyTreeView tv = Field<MyTreeView>(f, "treeView1");
+            tv.SelectedNode = node;
+            node.BeginEdit();
+            tv.Controls.OfType<TextBox>().Single().Text = label;
+            node.EndEdit(false);
+            if (node.IsEditing)
+            {
+                node.EndEdit(true);
+            }
+        }
+
         /// <summary>A private field of a form, such as one of its controls.</summary>
         public static T Field<T>(object target, string name)
         {
