@@ -98,21 +98,17 @@ namespace CyveTix
         /// </summary>
         public static int getId(string table, string column, int start)
         {
+            // A failed lookup counts as taken here; the query below then fails too and gives -1.
+            if (!isFKUsed(table, column, start))
+            {
+                return start;
+            }
             try
             {
-                OdbcConnection c = openConnection();
-                OdbcCommand cmd = new OdbcCommand("select count(*) from `" + table + "` where `" + column + "` = ?", c);
-                cmd.Parameters.Add(new OdbcParameter("start", start));
-                int used = Convert.ToInt32(cmd.ExecuteScalar());
-                cmd.Dispose();
-                if (used == 0)
-                {
-                    return start;
-                }
                 // start is taken, so the first free value follows the end of the run of taken
                 // values that begins at start: the smallest taken value whose successor is free.
-                cmd = new OdbcCommand("select min(a.`" + column + "`) + 1 from `" + table + "` a where a.`" + column + "` >= ?"
-                    + " and not exists (select 1 from `" + table + "` b where b.`" + column + "` = a.`" + column + "` + 1)", c);
+                OdbcCommand cmd = new OdbcCommand("select min(a.`" + column + "`) + 1 from `" + table + "` a where a.`" + column + "` >= ?"
+                    + " and not exists (select 1 from `" + table + "` b where b.`" + column + "` = a.`" + column + "` + 1)", openConnection());
                 cmd.Parameters.Add(new OdbcParameter("start", start));
                 object v = cmd.ExecuteScalar();
                 cmd.Dispose();
