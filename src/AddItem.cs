@@ -182,7 +182,7 @@ namespace CyveTix
             }
             if (textBox_name.Text.Trim().Length == 0)
             {
-                return Warn(Resources.str_note_wrong_idname);
+                return Warn(Resources.str_note_minlength);
             }
             if (!int.TryParse(textBox_priority.Text.Trim(), out priority) || !ParseD(textBox_cvalue.Text, out cvalue))
             {

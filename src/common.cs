@@ -64,6 +64,13 @@ namespace CyveTix
         }
 
         /// <summary>
+        /// The fonts handed out, one per size, style and unit. They live as long as the program:
+        /// a dialog left undisposed is finalised in any order, and a message box it owned lays it
+        /// out again on the finalizer thread, which must still find its controls' fonts.
+        /// </summary>
+        private static readonly Dictionary<string, Font> chineseFonts = new Dictionary<string, Font>();
+
+        /// <summary>
         /// The same font in the Chinese family, keeping size, style and unit. Returns font itself
         /// when there is no Chinese family or it is already used.
         /// </summary>
@@ -74,7 +81,14 @@ namespace CyveTix
             {
                 return font;
             }
-            return new Font(family, font.Size, font.Style, font.Unit);
+            string key = font.Size + "|" + font.Style + "|" + font.Unit;
+            Font shared;
+            if (!chineseFonts.TryGetValue(key, out shared))
+            {
+                shared = new Font(family, font.Size, font.Style, font.Unit);
+                chineseFonts[key] = shared;
+            }
+            return shared;
         }
 
         /// <summary>

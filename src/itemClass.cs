@@ -158,12 +158,13 @@ namespace CyveTix
                     radioButton2.Checked = false;
                 }
 
-                comboBox_print_class.SelectedValue = database.ParseInt(dt.Rows[0]["print_group"].ToString());
+                int printGroup = database.ParseInt(dt.Rows[0]["print_group"].ToString());
+                comboBox_print_class.SelectedValue = printGroup;
 
-                if(comboBox_print_class.SelectedValue== null)
+                if(!printGroup.Equals(comboBox_print_class.SelectedValue))
                 {
                     comboBox_print_class.Text = "";
-                    comboBox_print_class.SelectedValue = -1;
+                    comboBox_print_class.SelectedIndex = -1;
                 }
 
                 comboBox_discount.Text = dt.Rows[0]["discount_itemizer"].ToString();

@@ -175,12 +175,13 @@ namespace CyveTix.Tests
                 Ui.Run(() => Ui.Call(l, "button_add_Click", null, EventArgs.Empty), f =>
                 {
                     AddItem a = (AddItem)f;
+                    Click(a, "button_save");
                     Ui.Field<TextBox>(a, "textBox_name").Text = "Cola";
                     a.SetUnitLine(-1, "杯", "5", "1", "4", none, "0", none, "0");
                     a.SetUnitLine(-1, "瓶", "8", "0", "7", ratio, "10", none, "0");
                     Click(a, "button_save");
                 });
-                Assert.Empty(Ui.Messages);
+                Assert.Equal(new[] { Properties.Resources.str_note_minlength }, Ui.Messages);
                 Assert.Equal("12,104,105", Listed(l));
 
                 Pick(l, "12");

@@ -57,6 +57,22 @@ namespace CyveTix.Tests
         }
 
         [Fact]
+        public void ItemClassWithoutPrintGroupKeepsNone()
+        {
+            database.getTableFromSql("insert into print_class(print_class_id,print_class_name) values(1,'a'),(2,'b')");
+            database.getTableFromSql("insert into menu_item_class(item_class_id,item_class_name,print_group) values(1,'x',2),(2,'y',-1)");
+            OpenFromStrip(new MainMenuPanel(), Properties.Resources.ic_title, f =>
+            {
+                TreeView tv = Ui.Field<TreeView>(f, "treeView1");
+                Assert.Equal(2, Ui.Field<ComboBox>(f, "comboBox_print_class").SelectedValue);
+                tv.SelectedNode = tv.Nodes["2"];
+                tv.SelectedNode = tv.Nodes["1"];
+            });
+            Assert.Empty(Ui.Messages);
+            Assert.Equal("2|-1", Db.Value("select group_concat(print_group order by item_class_id separator '|') from menu_item_class"));
+        }
+
+        [Fact]
         public void CondimentAddedIsInItsGroup()
         {
             database.getTableFromSql("insert into condiment_groups(scomdiment_groups_id,comdiment_groups_name) values(1,'a'),(3,'b')");
