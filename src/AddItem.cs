@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using Microsoft.Data.Odbc;
 using CyveTix.Properties;
 
 namespace CyveTix
@@ -207,7 +206,7 @@ namespace CyveTix
                     }
                 }
             }
-            if (gType == 0 && Convert.ToInt32(Scalar("select count(*) from menu_item where item_id=?", id)) > 0)
+            if (gType == 0 && Convert.ToInt32(database.Scalar("select count(*) from menu_item where item_id=?", id)) > 0)
             {
                 return Warn(Resources.str_id_exist);
             }
@@ -234,11 +233,11 @@ namespace CyveTix
                 : "update menu_item set " + string.Join("=?,", cols) + "=? where item_id=?";
             try
             {
-                Exec(sql, vals.ToArray());
-                Exec("delete from menu_unit_commission where item_id=?", id);
+                database.Exec(sql, vals.ToArray());
+                database.Exec("delete from menu_unit_commission where item_id=?", id);
                 for (int i = 0; i < n; i++)
                 {
-                    Exec("insert into menu_unit_commission(unit_id,item_id,unit,price,cost,vip_price,ctype_worker,"
+                    database.Exec("insert into menu_unit_commission(unit_id,item_id,unit,price,cost,vip_price,ctype_worker,"
                         + "cvalue_worker,ctype_seller,cvalue_seller,show_order) values(?,?,?,?,?,?,?,?,?,?,?)",
                         database.getId("menu_unit_commission", "unit_id", 1), id, Cell(i, 0), num[i, 0], num[i, 1],
                         num[i, 2], CTypeIndex(Cell(i, 4)), num[i, 3], CTypeIndex(Cell(i, 6)), num[i, 4], i);
@@ -264,40 +263,6 @@ namespace CyveTix
         }
 
         // ---- helpers shared with ItemSync ----
-
-        internal static int Exec(string sql, params object[] values)
-        {
-            OdbcCommand cmd = new OdbcCommand(sql, database.openConnection());
-            try
-            {
-                foreach (object v in values)
-                {
-                    cmd.Parameters.Add(new OdbcParameter("?", v));
-                }
-                return cmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                cmd.Dispose();
-            }
-        }
-
-        internal static object Scalar(string sql, params object[] values)
-        {
-            OdbcCommand cmd = new OdbcCommand(sql, database.openConnection());
-            try
-            {
-                foreach (object v in values)
-                {
-                    cmd.Parameters.Add(new OdbcParameter("?", v));
-                }
-                return cmd.ExecuteScalar();
-            }
-            finally
-            {
-                cmd.Dispose();
-            }
-        }
 
         internal static bool ParseD(string s, out double d)
         {
@@ -500,12 +465,7 @@ namespace CyveTix
             dataGridView_unit = Put(this, new DataGridView(), "dataGridView_unit", "", 30, 360, 460);
             dataGridView_unit.Height = 130;
             common.SetDataView(dataGridView_unit);
-            dataGridView_unit.AllowUserToAddRows = false;
-            dataGridView_unit.AllowUserToDeleteRows = false;
-            dataGridView_unit.ReadOnly = true;
             dataGridView_unit.MultiSelect = false;
-            dataGridView_unit.RowHeadersVisible = false;
-            dataGridView_unit.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             dataGridView_unit.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             string[] heads = { Resources.il_unit, Resources.il_price, Resources.condiment_cost, Resources.ai_vipprice, "", "", "", "" };
             for (int i = 0; i < heads.Length; i++)

@@ -132,7 +132,7 @@ namespace CyveTix
             }
             try
             {
-                AddItem.Exec("update menu_item set " + string.Join(",", sets) + " where " + where, vals.ToArray());
+                database.Exec("update menu_item set " + string.Join(",", sets) + " where " + where, vals.ToArray());
             }
             catch (Exception ex)
             {

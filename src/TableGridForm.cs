@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Data.Odbc;
 
 namespace CyveTix
 {
@@ -135,12 +134,7 @@ namespace CyveTix
 
                 try
                 {
-                    using (OdbcCommand cmd = new OdbcCommand(sql, database.openConnection()))
-                    {
-                        for (int i = 0; i < values.Count; i++)
-                            cmd.Parameters.Add(new OdbcParameter("p" + i, values[i]));
-                        cmd.ExecuteNonQuery();
-                    }
+                    database.Exec(sql, values.ToArray());
                 }
                 catch (Exception ex)
                 {

@@ -149,6 +149,34 @@ namespace CyveTix
             return 0;
         }
 
+        /// <summary>Runs sql with its ? placeholders bound to values, in order; returns the rows it changed.</summary>
+        internal static int Exec(string sql, params object[] values)
+        {
+            using (OdbcCommand cmd = Command(sql, values))
+            {
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>The first column of the first row sql gives, its ? placeholders bound to values.</summary>
+        internal static object Scalar(string sql, params object[] values)
+        {
+            using (OdbcCommand cmd = Command(sql, values))
+            {
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        private static OdbcCommand Command(string sql, object[] values)
+        {
+            OdbcCommand cmd = new OdbcCommand(sql, openConnection());
+            foreach (object v in values)
+            {
+                cmd.Parameters.Add(new OdbcParameter("?", v));
+            }
+            return cmd;
+        }
+
         /// <summary>
         /// True when a row of table holds value in column. A failed lookup also answers true, so
         /// a row is never deleted while its use is unknown.

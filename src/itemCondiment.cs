@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using Microsoft.Data.Odbc;
 
 namespace CyveTix
 {
@@ -109,12 +108,7 @@ namespace CyveTix
         {
             try
             {
-                using (OdbcCommand cmd = new OdbcCommand(sql, database.openConnection()))
-                {
-                    for (int i = 0; i < values.Length; i++)
-                        cmd.Parameters.Add(new OdbcParameter("p" + i, values[i]));
-                    cmd.ExecuteNonQuery();
-                }
+                database.Exec(sql, values);
                 return true;
             }
             catch (Exception ex)
