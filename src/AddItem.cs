@@ -35,6 +35,7 @@ namespace CyveTix
         {
             InitializeComponent();
             common.setChmHelp(this);
+            common.setFont(this);
             if (type == 1)
             {
                 LoadItem(itemId);
@@ -160,6 +161,7 @@ namespace CyveTix
             AddItemUnit f = row < 0 ? new AddItemUnit() : new AddItemUnit(Cell(row, 0), Cell(row, 1), Cell(row, 2),
                 Cell(row, 3), Cell(row, 4), Cell(row, 5), Cell(row, 6), Cell(row, 7));
             f.Text = Resources.il_unit;
+            common.setFont(f);
             if (f.ShowDialog(this) == DialogResult.OK)
             {
                 SetUnitLine(row, f.unit, f.price, f.cost, f.vipprice, f.ctype_worker, f.cvalue_worker, f.ctype_seller, f.cvlaue_seller);

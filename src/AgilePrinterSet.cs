@@ -37,6 +37,7 @@ namespace CyveTix
             this.Controls.Add(step1);
             this.Controls.Add(button_finish);
             this.Controls.Add(button_cancel);
+            common.setFont(this);
         }
 
         private void button_finish_Click(object sender, EventArgs e)

@@ -209,6 +209,7 @@ namespace CyveTix
             AddItem.PutImageButton(this, "button_cancel", Resources.ci_btn_cancel, Resources.cancel, Resources.cancel_in, 300, 400).Click += (s, e) => Close();
 
             common.setChmHelp(this);
+            common.setFont(this);
             ResumeLayout(false);
             PerformLayout();
         }

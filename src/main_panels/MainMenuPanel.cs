@@ -168,8 +168,8 @@ namespace CyveTix.main_panels
                 + "employee.employee_id = " + login.user_id) == "True") || login.is_traning)
             {
                 ItemList mainForm = new ItemList();
-                // Uses the CHM help hook instead of a help message, and applies no font, unlike
-                // most dialogs here.
+                common.setFont(mainForm);
+                // Uses the CHM help hook instead of a help message, unlike most dialogs here.
                 common.setChmHelp(mainForm);
                 mainForm.ShowDialog();
             }
@@ -383,7 +383,7 @@ namespace CyveTix.main_panels
         private void ll_ckrz_LinkClicked(object sender, EventArgs e)
         {
             LogManage mainForm = new LogManage();
-            // Like the menu-item list, this dialog gets only CHM help and no font.
+            // This dialog gets only CHM help and no font.
             common.setChmHelp(mainForm);
             mainForm.ShowDialog();
         }

@@ -207,6 +207,7 @@ namespace CyveTix.main_panels
 		private void ll_bbsz_LinkClicked(object sender,EventArgs e)//WebReportSetting
 		{
 			WebReportSetting _wd=new WebReportSetting();
+			common.setFont(_wd);
 			common.setChmHelp(_wd);
 			_wd.ShowDialog();
 		}

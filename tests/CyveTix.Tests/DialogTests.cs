@@ -79,6 +79,91 @@ namespace CyveTix.Tests
             }
         }
 
+        /// <summary>
+        /// The program leaves its dialogs undisposed. When such a dialog and the message box it
+        /// owned are finalised, Mono lays the dialog out again, so its text boxes' fonts, given by
+        /// common.setFont, must still be alive then. (The test host swallows errors on the
+        /// finalizer thread, which end the program, so the font itself is looked at.) Each dialog
+        /// is reached from its strip through the buttons a user presses.
+        /// </summary>
+        [Theory]
+        [InlineData("MainMenuPanel", "ll_group_LinkClicked", "SkillerGroup", "textBox_name")]
+        [InlineData("MainMenuPanel", "ll_cplb_LinkClicked", "ItemList", "textBox1")]
+        [InlineData("MainMenuPanel", "ll_cplb_LinkClicked", "AddItem", "textBox_name")]
+        [InlineData("MainMenuPanel", "ll_cplb_LinkClicked", "AddItemUnit", "textBox_cvalue_worker")]
+        [InlineData("MainMenuPanel", "ll_cplb_LinkClicked", "ItemSync", "textBox_priority")]
+        [InlineData("OperationsPanel", "ll_bbsz_LinkClicked", "WebReportSetting", "textBox_serverPort")]
+        [InlineData("OperationsPanel", "ll_dyjxd_LinkClicked", "AgilePrinterSet", "textBox_name")]
+        public void DialogLeftAfterAMessageBoxKeepsItsFonts(string panel, string handler, string dialog, string textBox)
+        {
+            database.getTableFromSql("insert into item_main_group(main_group_id,main_group_name,second_group_id) values(1,'a',-1),(1,'a',10)");
+            database.getTableFromSql("insert into descriptors_menu_item_slu(dmi_slu_id,dmi_slu_name) values(10,'b')");
+            WeakReference font = ShowAMessageAndLeave(panel, handler, dialog, textBox);
+            Assert.NotEmpty(Ui.Messages);
+            for (int i = 0; i < 2; i++)
+            {
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
+            Assert.True(font.IsAlive);
+            System.Drawing.Font kept = (System.Drawing.Font)font.Target;
+            Assert.True(kept.Height > 0);
+            // A dialog that something else still holds keeps its own font too, so the font must
+            // also be one that common.setFont hands out.
+            Assert.Same(kept, common.ChineseFont(kept));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static WeakReference ShowAMessageAndLeave(string panel, string handler, string dialog, string textBox)
+        {
+            WeakReference font = null;
+            Ui.Run(() => Ui.Call(Panel(panel), handler, null, EventArgs.Empty), f =>
+            {
+                Control box = f.Controls.Find(textBox, true).FirstOrDefault();
+                switch (f.GetType().Name == dialog ? dialog : "on the way from " + f.GetType().Name)
+                {
+                    case "on the way from ItemList":
+                        Ui.Select(f, Ui.Field<MyTreeView>(f, "treeView1").Nodes["1"].Nodes["10"]);
+                        Ui.Call(f, dialog == "ItemSync" ? "button_sync_Click" : "button_add_Click", null, EventArgs.Empty);
+                        return;
+                    case "on the way from AddItem":
+                        ((Button)f.Controls["button_unit_add"]).PerformClick();
+                        return;
+                    case "SkillerGroup":
+                        Ui.Call(f, "miNewNode_Click", null, EventArgs.Empty);
+                        Ui.Call(f, "miDeleteNode_Click", null, EventArgs.Empty);
+                        break;
+                    case "ItemList":
+                        Ui.Select(f, Ui.Field<MyTreeView>(f, "treeView1").Nodes["1"]);
+                        Ui.Call(f, "miDeleteNode_Click", null, EventArgs.Empty);
+                        break;
+                    case "AddItemUnit":
+                        Ui.Field<ComboBox>(f, "comboBox_commission_worker").SelectedIndex = 1;
+                        box.Text = "200";
+                        Ui.Call(f, "button_ok_Click", null, EventArgs.Empty);
+                        break;
+                    case "ItemSync":
+                        Ui.Field<CheckBox>(f, "checkBox_priority").Checked = true;
+                        box.Text = "x";
+                        ((Button)f.Controls["button_ok"]).PerformClick();
+                        break;
+                    case "WebReportSetting":
+                        box.Text = "x";
+                        Ui.Call(f, "button_save_Click", null, EventArgs.Empty);
+                        break;
+                    case "AddItem":
+                        ((Button)f.Controls["button_save"]).PerformClick();
+                        break;
+                    case "AgilePrinterSet":
+                        box.Text = "";
+                        Ui.Field<Button>(f, "button_finish").PerformClick();
+                        break;
+                }
+                font = new WeakReference(box.Font);
+            });
+            return font;
+        }
+
         [Fact]
         public void GridDialogSavesAddedChangedAndDeletedRowsAndReportsARefusedOne()
         {

@@ -33,6 +33,7 @@ namespace CyveTix.Tests
         private static ItemList Open()
         {
             ItemList l = new ItemList();
+            common.setFont(l);
             common.setChmHelp(l);
             l.Show();
             return l;

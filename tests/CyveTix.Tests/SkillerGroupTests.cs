@@ -60,39 +60,6 @@ namespace CyveTix.Tests
             }
         }
 
-        /// <summary>
-        /// The panels leave their dialogs undisposed. When such a dialog and the message box it
-        /// owned are finalised, Mono lays the dialog out again, so the fonts common.setFont gave
-        /// its text boxes must still be alive then. (The test host swallows errors on the
-        /// finalizer thread, which end the program, so the font itself is looked at.)
-        /// </summary>
-        [Fact]
-        public void DialogLeftAfterAMessageBoxKeepsItsFonts()
-        {
-            WeakReference font = ShowGroupsAndDeleteOne();
-            Assert.Equal(new[] { Properties.Resources.str_sure_del }, Ui.Messages);
-            for (int i = 0; i < 2; i++)
-            {
-                GC.Collect();
-                GC.WaitForPendingFinalizers();
-            }
-            Assert.True(font.IsAlive);
-            Assert.True(((System.Drawing.Font)font.Target).Height > 0);
-        }
-
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static WeakReference ShowGroupsAndDeleteOne()
-        {
-            WeakReference font = null;
-            Ui.Run(() => Ui.Call(new MainMenuPanel(), "ll_group_LinkClicked", null, EventArgs.Empty), f =>
-            {
-                Ui.Call(f, "miNewNode_Click", null, EventArgs.Empty);
-                Ui.Call(f, "miDeleteNode_Click", null, EventArgs.Empty);
-                font = new WeakReference(Ui.Field<TextBox>(f, "textBox_name").Font);
-            });
-            return font;
-        }
-
         [Fact]
         public void DefaultGroupAndGroupsInUseAreNotDeleted()
         {

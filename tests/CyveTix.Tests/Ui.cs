@@ -54,7 +54,7 @@ namespace CyveTix.Tests
 
         /// <summary>
         /// Mono does not tick a timer again while its Tick runs, so the forms that onForm itself
-        /// opens are watched by a timer of their own.
+        /// opens are watched by a timer of their own, which hands them to onForm in turn.
         /// </summary>
         private static Timer Watch(HashSet<Form> seen, Action<Form> onForm)
         {
@@ -76,7 +76,7 @@ namespace CyveTix.Tests
                     }
                     if (onForm != null)
                     {
-                        Timer inner = Watch(seen, null);
+                        Timer inner = Watch(seen, onForm);
                         try
                         {
                             onForm(f);
