@@ -65,11 +65,8 @@ namespace CyveTix.Tests
                     Assert.False(Ui.Field<CheckBox>(f, "checkBox_preorder").Checked);
 
                     // Drag and drop: the node is under its new group when myD1 runs.
-                    TreeNode target = tv.Nodes["2"];
-                    TreeNode moved = (TreeNode)tv.Nodes["1"].Nodes["1"].Clone();
-                    target.Nodes.Add(moved);
-                    tv.Nodes["1"].Nodes["1"].Remove();
-                    Assert.Equal("", tv.myD1(moved, target));
+                    Assert.Equal("", Ui.Drop(tv, tv.Nodes["1"].Nodes["1"], tv.Nodes["2"]));
+                    TreeNode moved = tv.Nodes["2"].Nodes["1"];
                     Assert.Equal("2", Db.Value("select remark_group_id from remark_item where remark_item_id=1"));
 
                     Ui.Select(f, moved);

@@ -1,7 +1,5 @@
 using System;
-using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using CyveTix.main_panels;
 using Xunit;
@@ -104,9 +102,7 @@ namespace CyveTix.Tests
                 f.Show();
                 string seen = null;
                 tv.myD1 = (from, to) => { seen = from.Parent.Name + ">" + to.Name + ":" + from.Name; return ""; };
-                typeof(MyTreeView).GetField("dragNode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tv, child);
-                Point p = tv.PointToScreen(new Point(b.Bounds.X + 2, b.Bounds.Y + 2));
-                Ui.Call(tv, "OnDragDrop", new DragEventArgs(new DataObject(child), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Equal("", Ui.Drop(tv, child, b));
                 Assert.Equal("b>b:c", seen);
                 Assert.Empty(a.Nodes);
             }

@@ -71,11 +71,8 @@ namespace CyveTix.Tests
                     Ui.Call(f, "MoveRvc", moveTo.DropDownItems["2"], EventArgs.Empty);
                     Assert.Equal("2", Db.Value("select tax_group from tax where tax_id=9"));
                     Assert.Empty(tv.Nodes["7"].Nodes);
-                    TreeNode target = tv.Nodes["7"];
-                    TreeNode moved = (TreeNode)tv.Nodes["2"].Nodes["9"].Clone();
-                    target.Nodes.Add(moved);
-                    tv.Nodes["2"].Nodes["9"].Remove();
-                    Assert.Equal("", tv.myD1(moved, target));
+                    Assert.Equal("", Ui.Drop(tv, tv.Nodes["2"].Nodes["9"], tv.Nodes["7"]));
+                    TreeNode moved = tv.Nodes["7"].Nodes["9"];
                     Assert.Equal("7", Db.Value("select tax_group from tax where tax_id=9"));
 
                     Ui.Select(f, moved);

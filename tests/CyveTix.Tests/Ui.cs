@@ -124,6 +124,22 @@ namespace CyveTix.Tests
             }
         }
 
+        /// <summary>
+        /// Drops node on target as a mouse drag does, through MyTreeView's own drop handler.
+        /// Returns what myD1 answered, or null when it did not run.
+        /// </summary>
+        public static string Drop(MyTreeView tv, TreeNode node, TreeNode target)
+        {
+            MyTreeView.myMethodDelegate handler = tv.myD1;
+            string answer = null;
+            tv.myD1 = (from, to) => answer = handler(from, to);
+            typeof(MyTreeView).GetField("dragNode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tv, node);
+            System.Drawing.Point p = tv.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+            Call(tv, "OnDragDrop", new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
+            tv.myD1 = handler;
+            return answer;
+        }
+
         /// <summary>A private field of a form, such as one of its controls.</summary>
         public static T Field<T>(object target, string name)
         {
