@@ -630,6 +630,7 @@ namespace CyveTix
             else if(tn.Level == 1)
             {
                 miDeleteNode.Text = Resources.str_del_node + Resources.r_itemMa1 + Resources.str_right_del;
+                miNewNode.Enabled = true;
 
                 toolStripMenuItem1.Enabled = true;
             }
@@ -807,7 +808,7 @@ namespace CyveTix
                 if (tn.Level == 1)
                 {
                 
-                    tn1.ImageIndex = 2;
+                    tn1.ImageIndex = 1;
                     tn1.Tag = "";
                     tn.Parent.Nodes.Add(tn1);
                 }
@@ -1514,7 +1515,8 @@ namespace CyveTix
 
         /// <summary>
         /// KeyPreview lets the form see these keys first. Shift+Delete must be tested before plain
-        /// Delete, which ignores modifiers and would catch it too.
+        /// Delete, which ignores modifiers and would catch it too. Delete typed in the search box
+        /// only edits its text.
         /// </summary>
         private void ItemList_KeyDown(object sender,KeyEventArgs e)
         {
@@ -1526,11 +1528,11 @@ namespace CyveTix
             {
                 button_edit_Click(null, null);
             }
-            else if (e.Shift && e.KeyCode == Keys.Delete)
+            else if (e.Shift && e.KeyCode == Keys.Delete && !textBox1.Focused)
             {
                 button_del_Click(null, null);
             }
-            else if (e.KeyCode == Keys.Delete)
+            else if (e.KeyCode == Keys.Delete && !textBox1.Focused)
             {
                 button_recycle_Click(null, null);
             }

@@ -266,6 +266,7 @@ namespace CyveTix
                     catch (Exception exception)
                     {
                         MessageBox.Show(exception.ToString(), Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return;
                     }
                 }
                 if (id != -1)
@@ -561,6 +562,7 @@ namespace CyveTix
                 catch (Exception exception)
                 {
                     MessageBox.Show(exception.ToString(), Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
                 }
             }
             if (id != -1)

@@ -170,6 +170,7 @@ namespace CyveTix {
             catch (Exception e1)
             {
                 MessageBox.Show(e1.ToString(), Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
             if (id != -1)
             {

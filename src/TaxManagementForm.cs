@@ -248,7 +248,7 @@ namespace CyveTix
             }
             catch (Exception e)
             {
-                e.GetBaseException();
+                MessageBox.Show(e.ToString(), Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -454,6 +454,7 @@ namespace CyveTix
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString(), Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
             }
             if (item_id != -1)
             {
@@ -860,6 +861,7 @@ namespace CyveTix
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString(), Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
             }
             if (rvc_id != -1)
             {

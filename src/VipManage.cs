@@ -87,11 +87,12 @@ namespace CyveTix
         private int SaveDb()
         {
             string inputStrip = common.ToDBC(textBox_ip.Text.Trim());
-            // In online mode the typed text is replaced by the fixed host. That keeps the stored
-            // value equal to the string InitData compares against.
+            // In online mode the typed text is replaced by the fixed host, in the box too, so the
+            // stored value equals the string InitData compares against and the open button opens it.
             if (radioButton1.Checked)
             {
                 inputStrip = "vip.member-service.example";
+                textBox_ip.Text = inputStrip;
             }
             // There is no WHERE clause, so every row gets this address. With an empty table
             // nothing is stored.
@@ -133,13 +134,11 @@ namespace CyveTix
                     string strCmd = "http://" + this.textBox_ip.Text;
                     try
                     {
-                        // If the browser fails to open, the exception is swallowed and no message
-                        // is shown.
                         OpenIE.Open(strCmd);
                     }
                     catch (Exception eprog)
                     {
-                        eprog.GetBaseException();
+                        MessageBox.Show(eprog.GetBaseException().Message + Environment.NewLine + strCmd, Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
             }

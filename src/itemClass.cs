@@ -238,6 +238,7 @@ namespace CyveTix
             catch (Exception e1)
             {
                 MessageBox.Show(e1.ToString(), Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
 
             if (id != -1)
@@ -339,7 +340,7 @@ namespace CyveTix
 
             try
             {
-                discount = Convert.ToInt32(comboBox_discount.Text);
+                int.TryParse(comboBox_discount.Text, out discount);
                 service = Convert.ToInt32(comboBox_service.Text);
             }catch(Exception e)
             {

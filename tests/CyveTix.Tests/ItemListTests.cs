@@ -265,7 +265,12 @@ namespace CyveTix.Tests
             {
                 Select(l, "1", "10");
                 Pick(l, "101", "102");
-                Ui.Run(() => Ui.Call(l, "button_recycle_Click", null, EventArgs.Empty));
+                // Delete typed in the search box only edits its text; in the grid it recycles.
+                Ui.Field<TextBox>(l, "textBox1").Focus();
+                Ui.Run(() => Ui.Call(l, "ItemList_KeyDown", l, new KeyEventArgs(Keys.Delete)));
+                Assert.Empty(Ui.Messages);
+                Ui.Field<DataGridView>(l, "dataGridView1").Focus();
+                Ui.Run(() => Ui.Call(l, "ItemList_KeyDown", l, new KeyEventArgs(Keys.Delete)));
                 Assert.Equal(new[] { Properties.Resources.il_recycle }, Ui.Messages);
                 Assert.Equal("103", Listed(l));
                 Select(l, "9999", "9999");

@@ -82,6 +82,12 @@ namespace CyveTix.Tests
                 Assert.Equal("http://10.0.0.1:81", WaitForFile(opened));
                 Assert.Equal("10.0.0.1:81", Db.Value("select ip_addr from vip_setting"));
                 Assert.Empty(Ui.Messages);
+
+                // Online mode opens the fixed host it saves, not the address typed before.
+                File.Delete(opened);
+                Ui.Field<RadioButton>(f, "radioButton1").Checked = true;
+                Ui.Run(() => Ui.Call(f, "button_open_Click", null, EventArgs.Empty));
+                Assert.Equal("http://vip.member-service.example", WaitForFile(opened));
             }
             finally
             {
