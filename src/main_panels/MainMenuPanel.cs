@@ -77,6 +77,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_xfxz;
             common.setHelp(c, help_msg);
             c.ShowDialog();
+            c.Dispose();
         }
 
         private void ll_jgfa_LinkClicked(object sender, EventArgs e)
@@ -85,6 +86,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_jgfa;
             common.setHelp(item_price, help_msg);
             item_price.ShowDialog();
+            item_price.Dispose();
         }
 
         private void ll_ztgl_Click(object sender, EventArgs e)
@@ -97,6 +99,7 @@ namespace CyveTix.main_panels
             // dialog closes.
             f.MoveLocation();
             f.ShowDialog();
+            f.Dispose();
         }
 
         /// <summary>
@@ -111,6 +114,7 @@ namespace CyveTix.main_panels
             // Positioned before ShowDialog for the same reason as the tables dialog.
             d.MoveLocation();
             d.ShowDialog();
+            d.Dispose();
         }
 
         /// <summary>
@@ -123,6 +127,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_cplb;
             common.setHelp(itemClassForm, help_msg);
             itemClassForm.ShowDialog();
+            itemClassForm.Dispose();
         }
 
         /// <summary>
@@ -135,6 +140,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_ggsd;
             common.setHelp(itemUnitForm, help_msg);
             itemUnitForm.ShowDialog();
+            itemUnitForm.Dispose();
         }
 
         /// <summary>
@@ -147,6 +153,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_fwf;
             common.setHelp(f, help_msg);
             f.ShowDialog();
+            f.Dispose();
         }
 
         private void ll_zf_LinkClicked(object sender, EventArgs e)
@@ -172,6 +179,7 @@ namespace CyveTix.main_panels
                 // Uses the CHM help hook instead of a help message, unlike most dialogs here.
                 common.setChmHelp(mainForm);
                 mainForm.ShowDialog();
+                mainForm.Dispose();
             }
             else
             {
@@ -189,6 +197,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_zk;
             common.setHelp(itemDiscountForm, help_msg);
             itemDiscountForm.ShowDialog();
+            itemDiscountForm.Dispose();
         }
 
         /// <summary>
@@ -203,6 +212,7 @@ namespace CyveTix.main_panels
             // reBuidForm fills the form before it is shown modally.
             mainForm.reBuidForm();
             mainForm.ShowDialog();
+            mainForm.Dispose();
         }
 
         /// <summary>
@@ -218,6 +228,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_twpz;
             common.setHelp(mainForm, help_msg);
             mainForm.ShowDialog();
+            mainForm.Dispose();
         }
 
         /// <summary>
@@ -230,6 +241,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_xfxz;
             common.setHelp(c, help_msg);
             c.ShowDialog();
+            c.Dispose();
         }
 
 
@@ -238,7 +250,7 @@ namespace CyveTix.main_panels
         /// </summary>
         private void ll_tc_LinkClicked(object sender, EventArgs e)
         {
-            // Any exception from building or showing the set-meal dialog is caught and not
+            // Any exception from building or showing the set-meal dialog is shown and not
             // rethrown, so the panel stays usable.
             try
             {
@@ -247,10 +259,11 @@ namespace CyveTix.main_panels
                 String help_msg = CyveTix.Properties.Resources.help_dlg_tc;
                 common.setHelp(f, help_msg);
                 f.ShowDialog();
+                f.Dispose();
             }
             catch (System.Exception ex)
             {
-                ex.GetBaseException();
+                MessageBox.Show(ex.Message, Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -264,6 +277,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_zffs;
             common.setHelp(paymentForm, help_msg);
             paymentForm.ShowDialog();
+            paymentForm.Dispose();
         }
 
         /// <summary>
@@ -276,6 +290,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_djq;
             common.setHelp(ticketForm, help_msg);
             ticketForm.ShowDialog();
+            ticketForm.Dispose();
         }
 
         /// <summary>
@@ -288,6 +303,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_djqz;
             common.setHelp(ticketClassForm, help_msg);
             ticketClassForm.ShowDialog();
+            ticketClassForm.Dispose();
         }
 
         private void pictureBox2_Click(object sender, EventArgs e)
@@ -301,6 +317,7 @@ namespace CyveTix.main_panels
             // No font is applied to this dialog, only the CHM help.
             common.setChmHelp(mainForm);
             mainForm.ShowDialog();
+            mainForm.Dispose();
         }
 
         private void ll_yggl_LinkClicked(object sender, EventArgs e)
@@ -319,6 +336,7 @@ namespace CyveTix.main_panels
                 // so nothing after it can prepare the form.
                 mainForm.ResetFrom();
                 mainForm.ShowDialog();
+                mainForm.Dispose();
             }
             else
             {
@@ -347,6 +365,7 @@ namespace CyveTix.main_panels
                 String help_msg = CyveTix.Properties.Resources.help_dlg_ygqx;
                 common.setHelp(mainForm, help_msg);
                 mainForm.ShowDialog();
+                mainForm.Dispose();
             }
             else
             {
@@ -364,6 +383,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_skiller_level;
             common.setHelp(mainForm, help_msg);
             mainForm.ShowDialog();
+            mainForm.Dispose();
         }
 
         /// <summary>
@@ -376,6 +396,7 @@ namespace CyveTix.main_panels
             String help_msg = CyveTix.Properties.Resources.help_dlg_skiller_group;
             common.setHelp(mainForm, help_msg);
             mainForm.ShowDialog();
+            mainForm.Dispose();
         }
         /// <summary>
         ///  查看日志
@@ -386,6 +407,7 @@ namespace CyveTix.main_panels
             // This dialog gets only CHM help and no font.
             common.setChmHelp(mainForm);
             mainForm.ShowDialog();
+            mainForm.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -76,6 +76,7 @@ namespace CyveTix.main_panels
 			AgilePrinterSet _ps=new AgilePrinterSet();
 			common.setChmHelp(_ps);
 			_ps.ShowDialog();
+			_ps.Dispose();
 		}
 
 		private void ll_dyj_LinkClicked(object sender,EventArgs e)
@@ -85,6 +86,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_dyj;
 			common.setHelp(_dy,_chmstr);
 			_dy.ShowDialog();
+			_dy.Dispose();
 		}
 
 		private void ll_dyz_LinkClicked(object sender,EventArgs e)//printClass
@@ -94,6 +96,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_dyz;
 			common.setHelp(_dy,_chmstr);
 			_dy.ShowDialog();
+			_dy.Dispose();
 		}
 		
 		private void ll_dyt_LinkClicked(object sender,EventArgs e)//printHead
@@ -103,6 +106,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_dyt;
 			common.setHelp(_dy,_chmstr);
 			_dy.ShowDialog();
+			_dy.Dispose();
 		}
 		
 		private void ll_dyw_LinkClicked(object sender,EventArgs e)//printTrailer
@@ -112,6 +116,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_dyw;
 			common.setHelp(_dy,_chmstr);
 			_dy.ShowDialog();
+			_dy.Dispose();
 		}
 
 		/// <summary>
@@ -142,6 +147,7 @@ namespace CyveTix.main_panels
 				// after it runs until it closes.
 				_em.ResetFrom();
 				_em.ShowDialog();
+				_em.Dispose();
 			}else{
 				MessageBox.Show(CyveTix.Properties.Resources.str_note_noaccess,CyveTix.Properties.Resources.login_note,
 				                MessageBoxButtons.OK,
@@ -170,6 +176,7 @@ namespace CyveTix.main_panels
 				string _chmstr=CyveTix.Properties.Resources.help_dlg_ygqx;
 				common.setHelp(_em,_chmstr);
 				_em.ShowDialog();
+				_em.Dispose();
 			}else{
 				MessageBox.Show(CyveTix.Properties.Resources.str_note_noaccess,CyveTix.Properties.Resources.login_note,
 				                MessageBoxButtons.OK,
@@ -184,6 +191,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_gkdj;
 			common.setHelp(_cc,_chmstr);
 			_cc.ShowDialog();
+			_cc.Dispose();
 		}
 
 		private void ll_level_LinkClicked(object sender, EventArgs e)//SkillerLevel
@@ -193,6 +201,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.main_btn_skiller_level;
 			common.setHelp(_sl,_chmstr);
 			_sl.ShowDialog();
+			_sl.Dispose();
 		}
 		
 		private void ll_group_LinkClicked(object sender, EventArgs e)//SkillerGroup
@@ -202,6 +211,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.main_btn_skiller_group;
 			common.setHelp(_sg,_chmstr);
 			_sg.ShowDialog();
+			_sg.Dispose();
 		}
 
 		private void ll_bbsz_LinkClicked(object sender,EventArgs e)//WebReportSetting
@@ -210,6 +220,7 @@ namespace CyveTix.main_panels
 			common.setFont(_wd);
 			common.setChmHelp(_wd);
 			_wd.ShowDialog();
+			_wd.Dispose();
 		}
 		
 		private void ll_ckrz_LinkClicked(object sender,EventArgs e)//LogManage
@@ -217,6 +228,7 @@ namespace CyveTix.main_panels
 			LogManage _lm=new LogManage();
 			common.setChmHelp(_lm);
 			_lm.ShowDialog();
+			_lm.Dispose();
 		}
 		
 		private void ll_gx_LinkClicked(object sender, EventArgs e)//cusDisplay
@@ -226,6 +238,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_gx;
 			common.setHelp(_cd,_chmstr);
 			_cd.ShowDialog();
+			_cd.Dispose();
 		}
 		
 		private void ll_pos_LinkClicked(object sender, EventArgs e)
@@ -235,6 +248,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_poszd;
 			common.setHelp(_cd,_chmstr);
 			_cd.ShowDialog();
+			_cd.Dispose();
 		}
 		
 		private void ll_dcb_LinkClicked(object sender, EventArgs e)
@@ -245,6 +259,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_dcb;
 			common.setHelp(_cd, _chmstr);
 			_cd.ShowDialog();
+			_cd.Dispose();
 		}
 		
 		private void ll_dxfwqClicked(object sender, EventArgs e)
@@ -252,6 +267,7 @@ namespace CyveTix.main_panels
 			MsgSetting _ms=new MsgSetting();
 			common.setChmHelp(_ms);
 			_ms.ShowDialog();
+			_ms.Dispose();
 		}
 		
 		private void ll_ztgl_Click(object sender, EventArgs e)
@@ -264,6 +280,7 @@ namespace CyveTix.main_panels
 			// dialog is closed.
 			_t.MoveLocation();
 			_t.ShowDialog();
+			_t.Dispose();
 		}
 
 		private void ll_ktxf_Click(object sender, EventArgs e)
@@ -274,6 +291,7 @@ namespace CyveTix.main_panels
 			common.setHelp(_t,_chmstr);
 			_t.MoveLocation();
 			_t.ShowDialog();
+			_t.Dispose();
 		}
 		
 		private void ll_xfxz_Click(object sender, EventArgs e)
@@ -283,6 +301,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_xfxz;
 			common.setHelp(_t,_chmstr);
 			_t.ShowDialog();
+			_t.Dispose();
 		}
 		
 		/// <summary>

@@ -76,6 +76,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_bbzhulb;
 			common.setHelp(_rm,_chmstr);
 			_rm.ShowDialog();
+			_rm.Dispose();
 		}
 		
 		private void ll_bbzi_LinkClicked(object sender, EventArgs e)
@@ -85,6 +86,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_bbzhilb;
 			common.setHelp(_rm,_chmstr);
 			_rm.ShowDialog();
+			_rm.Dispose();
 		}
 		
 		private void ll_ctsz_Click(object sender, EventArgs e)
@@ -94,6 +96,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_ctsz;
 			common.setHelp(_r,_chmstr);
 			_r.ShowDialog();
+			_r.Dispose();
 		}
 		
 		private void ll_yysj_Click(object sender, EventArgs e)
@@ -103,6 +106,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_yysj;
 			common.setHelp(_r,_chmstr);
 			_r.ShowDialog();
+			_r.Dispose();
 		}
 		
 		private void ll_yydd_Click(object sender, EventArgs e)
@@ -112,6 +116,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_yydd;
 			common.setHelp(_r,_chmstr);
 			_r.ShowDialog();
+			_r.Dispose();
 		}
 		
 		private void ll_tax_Click(object sender, EventArgs e)
@@ -124,6 +129,7 @@ namespace CyveTix.main_panels
 			// until the dialog closes.
 			_r.MoveLocation();
 			_r.ShowDialog();
+			_r.Dispose();
 		}
 		
 		private void ll_yysjz_Click(object sender, EventArgs e)
@@ -133,6 +139,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_yysjz;
 			common.setHelp(_r,_chmstr);
 			_r.ShowDialog();
+			_r.Dispose();
 		}
 		
 		private void ll_yyddz_Click(object sender, EventArgs e)
@@ -142,6 +149,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_yyddz;
 			common.setHelp(_r,_chmstr);
 			_r.ShowDialog();
+			_r.Dispose();
 		}
 
 		private void ll_yygl_Click(object sender, EventArgs e)
@@ -152,6 +160,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_yygl;
 			common.setHelp(_r,_chmstr);
 			_r.ShowDialog();
+			_r.Dispose();
 		}
 		
 		private void ll_hsz_Click(object sender, EventArgs e)
@@ -164,6 +173,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_hsz;
 			common.setHelp(_r,_chmstr);
 			_r.ShowDialog();
+			_r.Dispose();
 		}
 
 		private void ll_cpdr_Click(object sender, EventArgs e)
@@ -171,6 +181,7 @@ namespace CyveTix.main_panels
 			importMenuitem _im=new importMenuitem();
 			common.setChmHelp(_im);
 			_im.ShowDialog();
+			_im.Dispose();
 		}
 		
 		/// <summary>
@@ -181,6 +192,7 @@ namespace CyveTix.main_panels
 		{
 			ShowConfig _sc=new ShowConfig();
 			_sc.ShowDialog();
+			_sc.Dispose();
 		}
 		
 		private void ll_remark_Click(object sender, EventArgs e)
@@ -190,6 +202,7 @@ namespace CyveTix.main_panels
 			string _chmstr=CyveTix.Properties.Resources.help_dlg_remark;
 			common.setHelp(_rk,_chmstr);
 			_rk.ShowDialog();
+			_rk.Dispose();
 		}
 	
 		protected override void Dispose(bool disposing)

@@ -95,6 +95,7 @@ namespace CyveTix.main_panels
 			DBback _db=new DBback();
 			common.setChmHelp(_db);
 			_db.ShowDialog();
+			_db.Dispose();
 		}
 
 		private void ll_pbht_LinkClicked(object sender, EventArgs e)
@@ -110,6 +111,7 @@ namespace CyveTix.main_panels
 			InventoryManage _im=new InventoryManage();
 			common.setChmHelp(_im);
 			_im.ShowDialog();
+			_im.Dispose();
 		}
 		
 		private void ll_dlvy_LinkClicked(object sender, EventArgs e)
@@ -117,6 +119,7 @@ namespace CyveTix.main_panels
 			DeliveryFeeSettings _dl=new DeliveryFeeSettings();
 			common.setChmHelp(_dl);
 			_dl.ShowDialog();
+			_dl.Dispose();
 		}
 		
 		private void ll_vipgl_LinkClicked(object sender, EventArgs e)
@@ -134,6 +137,7 @@ namespace CyveTix.main_panels
 			VipManage _vm=new VipManage();
 			common.setChmHelp(_vm);
 			_vm.ShowDialog();
+			_vm.Dispose();
 		}
 
 		private void ll_dymb_LinkClicked(object sender, EventArgs e)

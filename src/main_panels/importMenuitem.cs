@@ -274,6 +274,7 @@ namespace CyveTix.main_panels
             if (sheetNames.Length < 3)
             {
                 MessageBox.Show(Resources.importitem_note_excel, Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                connExcel.Close();
                 return;
             }
             for (int i = 0; i < dtSheetName.Rows.Count; i++)
@@ -326,6 +327,7 @@ namespace CyveTix.main_panels
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                connExcel.Close();
                 return;
             }
             // These must be set before the loops, because GetMainidByName, GetSluByName and
@@ -335,6 +337,7 @@ namespace CyveTix.main_panels
             if (dt_slu.Rows.Count <= 0)
             {
                 MessageBox.Show(Resources.importitem_note_noslu, Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                connExcel.Close();
                 return;
 
             }
@@ -688,6 +691,7 @@ namespace CyveTix.main_panels
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message, Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        connExcel.Close();
                         return;
                     }
 

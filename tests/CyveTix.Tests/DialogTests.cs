@@ -80,9 +80,10 @@ namespace CyveTix.Tests
         }
 
         /// <summary>
-        /// The program leaves its dialogs undisposed. When such a dialog and the message box it
-        /// owned are finalised, Mono lays the dialog out again, so its text boxes' fonts, given by
-        /// common.setFont, must still be alive then. (The test host swallows errors on the
+        /// The panels dispose their dialogs once closed; the dialogs opened from those are left
+        /// undisposed. When such a dialog and the message box it owned are finalised, Mono lays the
+        /// dialog out again, so its text boxes' fonts, given by common.setFont, must still be alive
+        /// then, and no dialog's disposal may end them. (The test host swallows errors on the
         /// finalizer thread, which end the program, so the font itself is looked at.) Each dialog
         /// is reached from its strip through the buttons a user presses.
         /// </summary>
