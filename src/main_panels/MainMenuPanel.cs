@@ -174,12 +174,12 @@ namespace CyveTix.main_panels
                 + "employee.employee_class = employee_class.employee_class_id and "
                 + "employee.employee_id = " + login.user_id) == "True") || login.is_traning)
             {
-                ItemList mainForm = new ItemList();
-                common.setFont(mainForm);
+                ItemList itemListForm = new ItemList();
+                common.setFont(itemListForm);
                 // Uses the CHM help hook instead of a help message, unlike most dialogs here.
-                common.setChmHelp(mainForm);
-                mainForm.ShowDialog();
-                mainForm.Dispose();
+                common.setChmHelp(itemListForm);
+                itemListForm.ShowDialog();
+                itemListForm.Dispose();
             }
             else
             {
@@ -205,14 +205,14 @@ namespace CyveTix.main_panels
         /// </summary>
         private void ll_cpgq_LinkClicked(object sender, EventArgs e)
         {
-            setItemNum mainForm = new setItemNum();
-            common.setFont(mainForm);
+            setItemNum setItemNumForm = new setItemNum();
+            common.setFont(setItemNumForm);
             String help_msg = CyveTix.Properties.Resources.help_dlg_cpgq;
-            common.setHelp(mainForm, help_msg);
+            common.setHelp(setItemNumForm, help_msg);
             // reBuidForm fills the form before it is shown modally.
-            mainForm.reBuidForm();
-            mainForm.ShowDialog();
-            mainForm.Dispose();
+            setItemNumForm.reBuidForm();
+            setItemNumForm.ShowDialog();
+            setItemNumForm.Dispose();
         }
 
         /// <summary>
@@ -220,15 +220,15 @@ namespace CyveTix.main_panels
         /// </summary>
         private void ll_twpz_LinkClicked(object sender, EventArgs e)
         {
-            itemCondiment mainForm = new itemCondiment();
-            common.setFont(mainForm);
+            itemCondiment itemCondimentForm = new itemCondiment();
+            common.setFont(itemCondimentForm);
             // ResetParam runs after setFont and before the help text is attached. All of this must
             // finish before ShowDialog blocks.
-            mainForm.ResetParam();
+            itemCondimentForm.ResetParam();
             String help_msg = CyveTix.Properties.Resources.help_dlg_twpz;
-            common.setHelp(mainForm, help_msg);
-            mainForm.ShowDialog();
-            mainForm.Dispose();
+            common.setHelp(itemCondimentForm, help_msg);
+            itemCondimentForm.ShowDialog();
+            itemCondimentForm.Dispose();
         }
 
         /// <summary>
@@ -313,11 +313,11 @@ namespace CyveTix.main_panels
 
         private void ll_cpdr_Click(object sender, EventArgs e)
         {
-            importMenuitem mainForm = new importMenuitem();
+            importMenuitem importForm = new importMenuitem();
             // No font is applied to this dialog, only the CHM help.
-            common.setChmHelp(mainForm);
-            mainForm.ShowDialog();
-            mainForm.Dispose();
+            common.setChmHelp(importForm);
+            importForm.ShowDialog();
+            importForm.Dispose();
         }
 
         private void ll_yggl_LinkClicked(object sender, EventArgs e)
@@ -328,15 +328,15 @@ namespace CyveTix.main_panels
                 + "employee.employee_class = employee_class.employee_class_id and "
                 + "employee.employee_id = " + login.user_id) == "True") || login.is_traning)
             {
-                employee mainForm = new employee();
-                common.setFont(mainForm);
+                employee employeeForm = new employee();
+                common.setFont(employeeForm);
                 String help_msg = CyveTix.Properties.Resources.help_dlg_yggl;
-                common.setHelp(mainForm, help_msg);
+                common.setHelp(employeeForm, help_msg);
                 // ResetFrom must run before ShowDialog. ShowDialog blocks until the dialog closes,
                 // so nothing after it can prepare the form.
-                mainForm.ResetFrom();
-                mainForm.ShowDialog();
-                mainForm.Dispose();
+                employeeForm.ResetFrom();
+                employeeForm.ShowDialog();
+                employeeForm.Dispose();
             }
             else
             {
@@ -360,12 +360,12 @@ namespace CyveTix.main_panels
                 + "employee.employee_class = employee_class.employee_class_id and "
                 + "employee.employee_id = " + login.user_id) == "True") || login.is_traning)
             {
-                employeeClass mainForm = new employeeClass();
-                common.setFont(mainForm);
+                employeeClass employeeClassForm = new employeeClass();
+                common.setFont(employeeClassForm);
                 String help_msg = CyveTix.Properties.Resources.help_dlg_ygqx;
-                common.setHelp(mainForm, help_msg);
-                mainForm.ShowDialog();
-                mainForm.Dispose();
+                common.setHelp(employeeClassForm, help_msg);
+                employeeClassForm.ShowDialog();
+                employeeClassForm.Dispose();
             }
             else
             {
@@ -378,12 +378,12 @@ namespace CyveTix.main_panels
         /// </summary>
         private void ll_level_LinkClicked(object sender, EventArgs e)
         {
-            SkillerLevel mainForm = new SkillerLevel();
-            common.setFont(mainForm);
+            SkillerLevel skillerLevelForm = new SkillerLevel();
+            common.setFont(skillerLevelForm);
             String help_msg = CyveTix.Properties.Resources.help_dlg_skiller_level;
-            common.setHelp(mainForm, help_msg);
-            mainForm.ShowDialog();
-            mainForm.Dispose();
+            common.setHelp(skillerLevelForm, help_msg);
+            skillerLevelForm.ShowDialog();
+            skillerLevelForm.Dispose();
         }
 
         /// <summary>
@@ -391,23 +391,23 @@ namespace CyveTix.main_panels
         /// </summary>
         private void ll_group_LinkClicked(object sender, EventArgs e)
         {
-            SkillerGroup mainForm = new SkillerGroup();
-            common.setFont(mainForm);
+            SkillerGroup skillerGroupForm = new SkillerGroup();
+            common.setFont(skillerGroupForm);
             String help_msg = CyveTix.Properties.Resources.help_dlg_skiller_group;
-            common.setHelp(mainForm, help_msg);
-            mainForm.ShowDialog();
-            mainForm.Dispose();
+            common.setHelp(skillerGroupForm, help_msg);
+            skillerGroupForm.ShowDialog();
+            skillerGroupForm.Dispose();
         }
         /// <summary>
         ///  查看日志
         /// </summary>
         private void ll_ckrz_LinkClicked(object sender, EventArgs e)
         {
-            LogManage mainForm = new LogManage();
+            LogManage logForm = new LogManage();
             // This dialog gets only CHM help and no font.
-            common.setChmHelp(mainForm);
-            mainForm.ShowDialog();
-            mainForm.Dispose();
+            common.setChmHelp(logForm);
+            logForm.ShowDialog();
+            logForm.Dispose();
         }
 
         protected override void Dispose(bool disposing)

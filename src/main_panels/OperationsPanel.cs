@@ -47,9 +47,9 @@ namespace CyveTix.main_panels
 			CommandStrip _ztgl=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_table_2,
    				new EventHandler(ll_ztgl_Click),new Point(285,60));
 			this.Controls.Add(_ztgl);
-			CommandStrip _cksl=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_limitedConsume,
+			CommandStrip _xfxz=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_limitedConsume,
    				new EventHandler(ll_xfxz_Click),new Point(285,120));
-			this.Controls.Add(_cksl);
+			this.Controls.Add(_xfxz);
 			CommandStrip _sptj=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_defaultItem,
    				new EventHandler(ll_ktxf_Click),new Point(285,180));
 			this.Controls.Add(_sptj);
@@ -83,8 +83,8 @@ namespace CyveTix.main_panels
 		{
 			printDevice _dy=new printDevice();
 			common.setFont(_dy);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_dyj;
-			common.setHelp(_dy,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_dyj;
+			common.setHelp(_dy,help_msg);
 			_dy.ShowDialog();
 			_dy.Dispose();
 		}
@@ -93,8 +93,8 @@ namespace CyveTix.main_panels
 		{
 			printClass _dy=new printClass();
 			common.setFont(_dy);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_dyz;
-			common.setHelp(_dy,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_dyz;
+			common.setHelp(_dy,help_msg);
 			_dy.ShowDialog();
 			_dy.Dispose();
 		}
@@ -103,8 +103,8 @@ namespace CyveTix.main_panels
 		{
 			printHead _dy=new printHead();
 			common.setFont(_dy);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_dyt;
-			common.setHelp(_dy,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_dyt;
+			common.setHelp(_dy,help_msg);
 			_dy.ShowDialog();
 			_dy.Dispose();
 		}
@@ -113,8 +113,8 @@ namespace CyveTix.main_panels
 		{
 			printTrailer _dy=new printTrailer();
 			common.setFont(_dy);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_dyw;
-			common.setHelp(_dy,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_dyw;
+			common.setHelp(_dy,help_msg);
 			_dy.ShowDialog();
 			_dy.Dispose();
 		}
@@ -141,8 +141,8 @@ namespace CyveTix.main_panels
 			{
 				employee _em=new employee();
 				common.setFont(_em);
-				string _chmstr=CyveTix.Properties.Resources.help_dlg_yggl;
-				common.setHelp(_em,_chmstr);
+				string help_msg=CyveTix.Properties.Resources.help_dlg_yggl;
+				common.setHelp(_em,help_msg);
 				// ResetFrom must run before ShowDialog; once the modal dialog is open, nothing
 				// after it runs until it closes.
 				_em.ResetFrom();
@@ -173,8 +173,8 @@ namespace CyveTix.main_panels
 			{
 				employeeClass _em=new employeeClass();
 				common.setFont(_em);
-				string _chmstr=CyveTix.Properties.Resources.help_dlg_ygqx;
-				common.setHelp(_em,_chmstr);
+				string help_msg=CyveTix.Properties.Resources.help_dlg_ygqx;
+				common.setHelp(_em,help_msg);
 				_em.ShowDialog();
 				_em.Dispose();
 			}else{
@@ -188,8 +188,8 @@ namespace CyveTix.main_panels
 		{
 			customerClass _cc=new customerClass();
 			common.setFont(_cc);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_gkdj;
-			common.setHelp(_cc,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_gkdj;
+			common.setHelp(_cc,help_msg);
 			_cc.ShowDialog();
 			_cc.Dispose();
 		}
@@ -198,8 +198,8 @@ namespace CyveTix.main_panels
 		{
 			SkillerLevel _sl=new SkillerLevel();
 			common.setFont(_sl);
-			string _chmstr=CyveTix.Properties.Resources.main_btn_skiller_level;
-			common.setHelp(_sl,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.main_btn_skiller_level;
+			common.setHelp(_sl,help_msg);
 			_sl.ShowDialog();
 			_sl.Dispose();
 		}
@@ -208,8 +208,8 @@ namespace CyveTix.main_panels
 		{
 			SkillerGroup _sg=new SkillerGroup();
 			common.setFont(_sg);
-			string _chmstr=CyveTix.Properties.Resources.main_btn_skiller_group;
-			common.setHelp(_sg,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.main_btn_skiller_group;
+			common.setHelp(_sg,help_msg);
 			_sg.ShowDialog();
 			_sg.Dispose();
 		}
@@ -235,31 +235,31 @@ namespace CyveTix.main_panels
 		{
 			cusDisplay _cd=new cusDisplay();
 			common.setFont(_cd);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_gx;
-			common.setHelp(_cd,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_gx;
+			common.setHelp(_cd,help_msg);
 			_cd.ShowDialog();
 			_cd.Dispose();
 		}
 		
 		private void ll_pos_LinkClicked(object sender, EventArgs e)
 		{
-			posManage _cd=new posManage();
-			common.setFont(_cd);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_poszd;
-			common.setHelp(_cd,_chmstr);
-			_cd.ShowDialog();
-			_cd.Dispose();
+			posManage _pos=new posManage();
+			common.setFont(_pos);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_poszd;
+			common.setHelp(_pos,help_msg);
+			_pos.ShowDialog();
+			_pos.Dispose();
 		}
 		
 		private void ll_dcb_LinkClicked(object sender, EventArgs e)
 		{
-			DcbManage _cd=new DcbManage();
-			common.setFont(_cd);
-			_cd.ResetForm();
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_dcb;
-			common.setHelp(_cd, _chmstr);
-			_cd.ShowDialog();
-			_cd.Dispose();
+			DcbManage _dcb=new DcbManage();
+			common.setFont(_dcb);
+			_dcb.ResetForm();
+			string help_msg=CyveTix.Properties.Resources.help_dlg_dcb;
+			common.setHelp(_dcb, help_msg);
+			_dcb.ShowDialog();
+			_dcb.Dispose();
 		}
 		
 		private void ll_dxfwqClicked(object sender, EventArgs e)
@@ -274,8 +274,8 @@ namespace CyveTix.main_panels
 		{
 			tables _t=new tables();
 			common.setFont(_t);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_ztgl;
-			common.setHelp(_t,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_ztgl;
+			common.setHelp(_t,help_msg);
 			// MoveLocation has to come before ShowDialog, because ShowDialog blocks until the
 			// dialog is closed.
 			_t.MoveLocation();
@@ -287,8 +287,8 @@ namespace CyveTix.main_panels
 		{
 			defaultItems _t=new defaultItems();
 			common.setFont(_t);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_ktgl;
-			common.setHelp(_t,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_ktgl;
+			common.setHelp(_t,help_msg);
 			_t.MoveLocation();
 			_t.ShowDialog();
 			_t.Dispose();
@@ -298,8 +298,8 @@ namespace CyveTix.main_panels
 		{
 			consumeLimite _t=new consumeLimite();
 			common.setFont(_t);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_xfxz;
-			common.setHelp(_t,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_xfxz;
+			common.setHelp(_t,help_msg);
 			_t.ShowDialog();
 			_t.Dispose();
 		}
@@ -328,7 +328,7 @@ namespace CyveTix.main_panels
 			// OperationsPanel
 			// 
 			this.AutoScaleMode=System.Windows.Forms.AutoScaleMode.None;
-			this.BackgroundImage=(System.Drawing.Image)CyveTix.Properties.Resources.bg_main2;
+			this.BackgroundImage=CyveTix.Properties.Resources.bg_main2;
 			this.BackgroundImageLayout=System.Windows.Forms.ImageLayout.None;
 			this.DoubleBuffered=true;
 			this.Name="OperationsPanel";

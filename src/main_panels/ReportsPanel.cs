@@ -44,16 +44,16 @@ namespace CyveTix.main_panels
 			CommandStrip _ddpz=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_remark,
    				new EventHandler(ll_remark_Click),new Point(285,120));
 			this.Controls.Add(_ddpz);
-			CommandStrip _peao=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_tax,
+			CommandStrip _tax=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_tax,
    				new EventHandler(ll_tax_Click),new Point(285,180));
-			this.Controls.Add(_peao);
+			this.Controls.Add(_tax);
 			CommandStrip _sfxs=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.showconfig_title,
    				new EventHandler(ll_showcfg_Click),new Point(285,240));
 			this.Controls.Add(_sfxs);
 
-			CommandStrip _yggl=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_period,
+			CommandStrip _yysj=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_period,
    				new EventHandler(ll_yysj_Click),new Point(555,60));
-			this.Controls.Add(_yggl);
+			this.Controls.Add(_yysj);
 			CommandStrip csyysjz=new CommandStrip(CyveTix.Properties.Resources.controlitem,CyveTix.Properties.Resources.main_btn_periodcls,
    				new EventHandler(ll_yysjz_Click),new Point(555,120));
 			this.Controls.Add(csyysjz);
@@ -73,28 +73,28 @@ namespace CyveTix.main_panels
 		{
 			reportMain _rm=new reportMain();
 			common.setFont(_rm);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_bbzhulb;
-			common.setHelp(_rm,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_bbzhulb;
+			common.setHelp(_rm,help_msg);
 			_rm.ShowDialog();
 			_rm.Dispose();
 		}
 		
 		private void ll_bbzi_LinkClicked(object sender, EventArgs e)
 		{
-			reportFamily _rm=new reportFamily();
-			common.setFont(_rm);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_bbzhilb;
-			common.setHelp(_rm,_chmstr);
-			_rm.ShowDialog();
-			_rm.Dispose();
+			reportFamily _rf=new reportFamily();
+			common.setFont(_rf);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_bbzhilb;
+			common.setHelp(_rf,help_msg);
+			_rf.ShowDialog();
+			_rf.Dispose();
 		}
 		
 		private void ll_ctsz_Click(object sender, EventArgs e)
 		{
 			restaurant _r=new restaurant();
 			common.setFont(_r);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_ctsz;
-			common.setHelp(_r,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_ctsz;
+			common.setHelp(_r,help_msg);
 			_r.ShowDialog();
 			_r.Dispose();
 		}
@@ -103,8 +103,8 @@ namespace CyveTix.main_panels
 		{
 			restaurantPeriod _r=new restaurantPeriod();
 			common.setFont(_r);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_yysj;
-			common.setHelp(_r,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_yysj;
+			common.setHelp(_r,help_msg);
 			_r.ShowDialog();
 			_r.Dispose();
 		}
@@ -113,8 +113,8 @@ namespace CyveTix.main_panels
 		{
 			rvcCenter _r=new rvcCenter();
 			common.setFont(_r);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_yydd;
-			common.setHelp(_r,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_yydd;
+			common.setHelp(_r,help_msg);
 			_r.ShowDialog();
 			_r.Dispose();
 		}
@@ -123,8 +123,8 @@ namespace CyveTix.main_panels
 		{
 			TaxManagementForm _r=new TaxManagementForm();
 			common.setFont(_r);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_tax;
-			common.setHelp(_r,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_tax;
+			common.setHelp(_r,help_msg);
 			// MoveLocation runs before ShowDialog; after ShowDialog is called, this handler waits
 			// until the dialog closes.
 			_r.MoveLocation();
@@ -136,8 +136,8 @@ namespace CyveTix.main_panels
 		{
 			periodClass _r=new periodClass();
 			common.setFont(_r);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_yysjz;
-			common.setHelp(_r,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_yysjz;
+			common.setHelp(_r,help_msg);
 			_r.ShowDialog();
 			_r.Dispose();
 		}
@@ -146,8 +146,8 @@ namespace CyveTix.main_panels
 		{
 			rvcCenterClass _r=new rvcCenterClass();
 			common.setFont(_r);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_yyddz;
-			common.setHelp(_r,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_yyddz;
+			common.setHelp(_r,help_msg);
 			_r.ShowDialog();
 			_r.Dispose();
 		}
@@ -157,8 +157,8 @@ namespace CyveTix.main_panels
 			reasons _r=new reasons();
 			common.setFont(_r);
 			_r.ResetParam();
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_yygl;
-			common.setHelp(_r,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_yygl;
+			common.setHelp(_r,help_msg);
 			_r.ShowDialog();
 			_r.Dispose();
 		}
@@ -170,8 +170,8 @@ namespace CyveTix.main_panels
 			// ResetParam is called before the dialog is shown, since nothing after ShowDialog runs
 			// while the dialog is open.
 			_r.ResetParam();
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_hsz;
-			common.setHelp(_r,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_hsz;
+			common.setHelp(_r,help_msg);
 			_r.ShowDialog();
 			_r.Dispose();
 		}
@@ -199,8 +199,8 @@ namespace CyveTix.main_panels
 		{
 			Remark _rk=new Remark();
 			common.setFont(_rk);
-			string _chmstr=CyveTix.Properties.Resources.help_dlg_remark;
-			common.setHelp(_rk,_chmstr);
+			string help_msg=CyveTix.Properties.Resources.help_dlg_remark;
+			common.setHelp(_rk,help_msg);
 			_rk.ShowDialog();
 			_rk.Dispose();
 		}
@@ -224,7 +224,7 @@ namespace CyveTix.main_panels
 			// ReportsPanel
 			// 
 			this.AutoScaleMode=System.Windows.Forms.AutoScaleMode.None;
-			this.BackgroundImage=(System.Drawing.Image)CyveTix.Properties.Resources.bg_main2;
+			this.BackgroundImage=CyveTix.Properties.Resources.bg_main2;
 			this.BackgroundImageLayout=System.Windows.Forms.ImageLayout.None;
 			this.DoubleBuffered=true;
 			this.Name="ReportsPanel";

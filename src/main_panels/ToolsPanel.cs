@@ -29,9 +29,9 @@ namespace CyveTix.main_panels
 			CommandStrip csjcxt=new CommandStrip(CyveTix.Properties.Resources.control_yellow,CyveTix.Properties.Resources.main_btn_whgj,
    				new EventHandler(ll_whgj_LinkClicked),new Point(20,60));
 			this.Controls.Add(csjcxt);
-			CommandStrip csmmws=new CommandStrip(CyveTix.Properties.Resources.control_yellow,CyveTix.Properties.Resources.main_btn_jmsj,
+			CommandStrip csjmsj=new CommandStrip(CyveTix.Properties.Resources.control_yellow,CyveTix.Properties.Resources.main_btn_jmsj,
    				new EventHandler(ll_jmsj_LinkClicked),new Point(285,60));
-			this.Controls.Add(csmmws);
+			this.Controls.Add(csjmsj);
 			CommandStrip _sjbf=new CommandStrip(CyveTix.Properties.Resources.control_yellow,CyveTix.Properties.Resources.main_btn_sjbfhy,
    				new EventHandler(ll_sjbf_LinkClicked),new Point(285,120));
 			this.Controls.Add(_sjbf);
@@ -164,7 +164,7 @@ namespace CyveTix.main_panels
 			// ToolsPanel
 			// 
 			this.AutoScaleMode=System.Windows.Forms.AutoScaleMode.None;
-			this.BackgroundImage=(System.Drawing.Image)CyveTix.Properties.Resources.bg_main2;
+			this.BackgroundImage=CyveTix.Properties.Resources.bg_main2;
 			this.BackgroundImageLayout=System.Windows.Forms.ImageLayout.None;
 			this.DoubleBuffered=true;
 			this.Name="ToolsPanel";
