@@ -95,7 +95,7 @@ namespace CyveTix
         {
             this.treeView1.Nodes.Clear();
             DataTable table = database.getTableFromSql("select * from remark_group");
-            if (((table != null) && (table.Rows.Count > 0)) && (table.Rows.Count > 0))
+            if ((table != null) && (table.Rows.Count > 0))
             {
                 for (int i = 0; i < table.Rows.Count; i++)
                 {
@@ -106,16 +106,16 @@ namespace CyveTix
                     node.Text = node.Name + "-" + table.Rows[i][1].ToString();
                     node.ImageIndex = 0;
                     // This runs one query per group to load that group's items.
-                    DataTable table2 = database.getTableFromSql("select * from remark_item" + " WHERE remark_group_id=" + table.Rows[i][0].ToString());
-                    if ((table2 != null) && (table2.Rows.Count > 0))
+                    DataTable itemTable = database.getTableFromSql("select * from remark_item" + " WHERE remark_group_id=" + table.Rows[i][0].ToString());
+                    if ((itemTable != null) && (itemTable.Rows.Count > 0))
                     {
-                        for (int j = 0; j < table2.Rows.Count; j++)
+                        for (int j = 0; j < itemTable.Rows.Count; j++)
                         {
-                            TreeNode node2 = new TreeNode();
-                            node2.Name = table2.Rows[j][0].ToString();
-                            node2.Text = node2.Name + "-" + table2.Rows[j][1].ToString();
-                            node2.ImageIndex = 1;
-                            node.Nodes.Add((TreeNode)node2.Clone());
+                            TreeNode itemNode = new TreeNode();
+                            itemNode.Name = itemTable.Rows[j][0].ToString();
+                            itemNode.Text = itemNode.Name + "-" + itemTable.Rows[j][1].ToString();
+                            itemNode.ImageIndex = 1;
+                            node.Nodes.Add((TreeNode)itemNode.Clone());
                         }
                     }
                     this.treeView1.Nodes.Add((TreeNode)node.Clone());
@@ -162,10 +162,10 @@ namespace CyveTix
             this.curNode = e.Node;
             this.label_fullpath.Text = e.Node.FullPath;
             this.textBox_id.Text = e.Node.Name;
-            string str2 = e.Node.Text;
+            string name = e.Node.Text;
             // This strips the "id-" prefix. Example: Name "12" and Text "12-Cash" give "Cash".
-            str2 = str2.Substring(e.Node.Name.Length + 1);
-            this.textBox_name.Text = str2;
+            name = name.Substring(e.Node.Name.Length + 1);
+            this.textBox_name.Text = name;
             // The operation flags belong only to groups, so they are hidden for items.
             if (e.Node.Level == 0)
             {
@@ -192,12 +192,12 @@ namespace CyveTix
                 {
                     // Each checkbox tests one bit. Example: 18 checks choose-skiller (2) and
                     // change-seller (16).
-                    int num2 = database.ParseInt(table.Rows[0]["remark_type"].ToString());
-                    this.checkBox_opentable.Checked = (num2 & this.nTypeOpenTable) > 0;
-                    this.checkBox_choose_skiller.Checked = (num2 & this.nTypeChooseSkiller) > 0;
-                    this.checkBox_preorder.Checked = (num2 & this.nTypePreorder) > 0;
-                    this.checkBox_delete.Checked = (num2 & this.nTypeDelete) > 0;
-                    this.checkBox_change_seller.Checked = (num2 & this.nTypeChangeSeller) > 0;
+                    int remarkType = database.ParseInt(table.Rows[0]["remark_type"].ToString());
+                    this.checkBox_opentable.Checked = (remarkType & this.nTypeOpenTable) > 0;
+                    this.checkBox_choose_skiller.Checked = (remarkType & this.nTypeChooseSkiller) > 0;
+                    this.checkBox_preorder.Checked = (remarkType & this.nTypePreorder) > 0;
+                    this.checkBox_delete.Checked = (remarkType & this.nTypeDelete) > 0;
+                    this.checkBox_change_seller.Checked = (remarkType & this.nTypeChangeSeller) > 0;
                 }
             }
             else
@@ -214,10 +214,9 @@ namespace CyveTix
         {
             if (e.Button == MouseButtons.Right)
             {
-                TreeNode node;
                 TreeView view = sender as TreeView;
                 Point point = view.PointToClient(Control.MousePosition);
-                this.treeView1.SelectedNode = node = view.GetNodeAt(point);
+                this.treeView1.SelectedNode = view.GetNodeAt(point);
             }
         }
 
@@ -229,34 +228,34 @@ namespace CyveTix
             {
                 // A new item always goes into a group. If an item is selected, it goes into that
                 // item's parent.
-                string str = "1";
+                string groupId = "1";
                 if (selectedNode.Level == 0)
                 {
-                    str = selectedNode.Name;
+                    groupId = selectedNode.Name;
                 }
                 else
                 {
-                    str = selectedNode.Parent.Name;
+                    groupId = selectedNode.Parent.Name;
                 }
                 string cmdText = "";
                 OdbcConnection odbcCon = database.openConnection();
                 // This falls back to 1 when the selected node's Name is not an integer.
-                int num = 1;
+                int startId = 1;
                 try
                 {
-                    num = Convert.ToInt32(selectedNode.Name);
+                    startId = Convert.ToInt32(selectedNode.Name);
                 }
                 catch (Exception e2)
                 {
                     e2.GetBaseException();
                 }
-                int id = database.getId("remark_item", "remark_item_id", num);
+                int id = database.getId("remark_item", "remark_item_id", startId);
                 // -1 from getId means no id is available. In that case no row is inserted and no
                 // node is added.
                 if (id != -1)
                 {
                     cmdText = "insert into remark_item(remark_item_id,remark_item_name,remark_group_id)";
-                    cmdText = cmdText + " values('" + id + "','" + Properties.Resources.btn_remark_item + "'," + str + ")";
+                    cmdText = cmdText + " values('" + id + "','" + Properties.Resources.btn_remark_item + "'," + groupId + ")";
                     try
                     {
                         OdbcCommand command = new OdbcCommand(cmdText, odbcCon);
@@ -307,10 +306,10 @@ namespace CyveTix
                 }
                 else if (MessageBox.Show(Properties.Resources.str_sure_del, Properties.Resources.login_note, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    string str = "";
+                    string sql = "";
                     if (selectedNode.Level == 1)
                     {
-                        str = "delete from remark_item where remark_item_id=" + selectedNode.Name;
+                        sql = "delete from remark_item where remark_item_id=" + selectedNode.Name;
                     }
                     else
                     {
@@ -321,9 +320,9 @@ namespace CyveTix
                             MessageBox.Show(Properties.Resources.str_del_note_error, Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
                         }
-                        str = "delete from remark_group where remark_group_id=" + selectedNode.Name;
+                        sql = "delete from remark_group where remark_group_id=" + selectedNode.Name;
                     }
-                    database.getTableFromSql(str);
+                    database.getTableFromSql(sql);
                     // This is cleared before Remove because removing the selected node moves the
                     // selection. With curNode null, AfterSelect skips saving, so the deleted row
                     // is not written back.
@@ -349,8 +348,8 @@ namespace CyveTix
                 this.label_fullpath.Text = "";
                 return 0;
             }
-            int index = 0;
-            string name = this.curNode.Name;
+            int ret = 0;
+            string id = this.curNode.Name;
             if (this.curNode.Name == "")
             {
                 return 0;
@@ -365,20 +364,20 @@ namespace CyveTix
             {
                 cmdText = "update remark_item set remark_item_name='";
                 cmdText = cmdText + common.DbFormatStr(this.textBox_name.Text) + "'";
-                cmdText = cmdText + " where remark_item_id=" + name;
+                cmdText = cmdText + " where remark_item_id=" + id;
             }
             else
             {
-                int num2 = 0;
+                int remarkType = 0;
                 // Example: open table and delete checked give 1|8 = 9.
-                num2 |= this.checkBox_opentable.Checked ? this.nTypeOpenTable : 0;
-                num2 |= this.checkBox_choose_skiller.Checked ? this.nTypeChooseSkiller : 0;
-                num2 |= this.checkBox_preorder.Checked ? this.nTypePreorder : 0;
-                num2 |= this.checkBox_delete.Checked ? this.nTypeDelete : 0;
-                num2 |= this.checkBox_change_seller.Checked ? this.nTypeChangeSeller : 0;
+                remarkType |= this.checkBox_opentable.Checked ? this.nTypeOpenTable : 0;
+                remarkType |= this.checkBox_choose_skiller.Checked ? this.nTypeChooseSkiller : 0;
+                remarkType |= this.checkBox_preorder.Checked ? this.nTypePreorder : 0;
+                remarkType |= this.checkBox_delete.Checked ? this.nTypeDelete : 0;
+                remarkType |= this.checkBox_change_seller.Checked ? this.nTypeChangeSeller : 0;
                 cmdText = "update remark_group set remark_group_name='";
                 cmdText = cmdText + common.DbFormatStr(this.textBox_name.Text) + "'";
-                cmdText = cmdText + ",remark_type=" + num2 + " where remark_group_id=" + name;
+                cmdText = cmdText + ",remark_type=" + remarkType + " where remark_group_id=" + id;
             }
             database.getTableFromSql(cmdText);
             if (this.curNode.Name != this.textBox_id.Text)
@@ -392,7 +391,7 @@ namespace CyveTix
                 this.curNode.Text = this.curNode.Name + "-" + this.textBox_name.Text;
             }
             this.label_fullpath.Text = this.curNode.FullPath;
-            return index;
+            return ret;
         }
 
         /// <summary>
@@ -401,9 +400,9 @@ namespace CyveTix
         /// </summary>
         private void treeView1_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
         {
-            string str3;
+            string sql;
             TreeNode node = e.Node;
-            string name = node.Name;
+            string oldId = node.Name;
             if (e.Label != null)
             {
                 if (e.Label.Length <= 0)
@@ -449,10 +448,10 @@ namespace CyveTix
             // "A-B". An unchanged label writes nothing.
             if (e.Label != node.Text)
             {
-                string str = common.ToDBC(e.Label.Substring(0, e.Label.IndexOf("-")));
-                string str4 = e.Label.Substring(e.Label.IndexOf("-") + 1);
+                string newId = common.ToDBC(e.Label.Substring(0, e.Label.IndexOf("-")));
+                string newName = e.Label.Substring(e.Label.IndexOf("-") + 1);
                 // Names are capped at the name box's MaxLength, which is 30.
-                if (str4.Length > this.textBox_name.MaxLength)
+                if (newName.Length > this.textBox_name.MaxLength)
                 {
                     MessageBox.Show(Properties.Resources.str_note_maxlength + this.textBox_name.MaxLength, Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     e.CancelEdit = true;
@@ -462,20 +461,19 @@ namespace CyveTix
                 {
                     // A new id is refused if a row with that id already exists in the same table.
                     // The table is picked by curNode.Level.
-                    if (name != str)
+                    if (oldId != newId)
                     {
-                        new DataTable();
                         if (this.curNode.Level == 1)
                         {
-                            str3 = "select * from remark_item where remark_item_id=";
-                            str3 = str3 + str;
+                            sql = "select * from remark_item where remark_item_id=";
+                            sql = sql + newId;
                         }
                         else
                         {
-                            str3 = "select * from remark_group where remark_group_id=";
-                            str3 = str3 + str;
+                            sql = "select * from remark_group where remark_group_id=";
+                            sql = sql + newId;
                         }
-                        if (database.getTableFromSql(str3).Rows.Count > 0)
+                        if (database.getTableFromSql(sql).Rows.Count > 0)
                         {
                             MessageBox.Show(Properties.Resources.str_id_exist, Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             e.CancelEdit = true;
@@ -485,27 +483,27 @@ namespace CyveTix
                     }
                     if (this.curNode.Level == 1)
                     {
-                        str3 = "update remark_item set remark_item_id=" + str;
-                        str3 = str3 + ",remark_item_name= '" + common.DbFormatStr(str4);
-                        str3 = str3 + "' where remark_item_id=" + name;
-                        database.getTableFromSql(str3);
+                        sql = "update remark_item set remark_item_id=" + newId;
+                        sql = sql + ",remark_item_name= '" + common.DbFormatStr(newName);
+                        sql = sql + "' where remark_item_id=" + oldId;
+                        database.getTableFromSql(sql);
                     }
                     else
                     {
-                        str3 = "update remark_group set remark_group_id=" + str;
-                        str3 = str3 + ",remark_group_name= '" + common.DbFormatStr(str4);
-                        str3 = str3 + "' where remark_group_id=" + name;
-                        database.getTableFromSql(str3);
+                        sql = "update remark_group set remark_group_id=" + newId;
+                        sql = sql + ",remark_group_name= '" + common.DbFormatStr(newName);
+                        sql = sql + "' where remark_group_id=" + oldId;
+                        database.getTableFromSql(sql);
                         OdbcCommand command = new OdbcCommand("update remark_item set remark_group_id=? where remark_group_id=?", database.openConnection());
-                        command.Parameters.Add(new OdbcParameter("new_id", str));
-                        command.Parameters.Add(new OdbcParameter("old_id", name));
+                        command.Parameters.Add(new OdbcParameter("new_id", newId));
+                        command.Parameters.Add(new OdbcParameter("old_id", oldId));
                         command.ExecuteNonQuery();
                         command.Dispose();
                     }
-                    node.Name = str;
-                    node.Text = node.Name + "-" + str4;
-                    this.textBox_id.Text = str;
-                    this.textBox_name.Text = str4;
+                    node.Name = newId;
+                    node.Text = node.Name + "-" + newName;
+                    this.textBox_id.Text = newId;
+                    this.textBox_name.Text = newName;
                     this.treeView1.SelectedNode = node;
                     this.curNode = node;
                     // Text was already set above, so the edit is ended without applying the label
