@@ -25,12 +25,12 @@ namespace CyveTix {
         public SkillerGroup()
         {
             InitializeComponent();
-            treeView1.myD1 = new MyTreeView.myMethodDelegate(func);
+            treeView1.myD1 = new MyTreeView.myMethodDelegate(GetNodeDropMessage);
             initItem();
             initData();
         }
 
-        public string func(TreeNode nFrom, TreeNode nTo)
+        public string GetNodeDropMessage(TreeNode nFrom, TreeNode nTo)
         {
             return "";
         }
@@ -60,12 +60,12 @@ namespace CyveTix {
                     {
                         for (int i = 0; i < table_sk_grp.Rows.Count; i++)
                         {
-                            TreeNode m_newFolder = new TreeNode();
+                            TreeNode groupNode = new TreeNode();
                             // Name holds group_id and Text holds "id-name". Every row becomes a
                             // top-level node.
-                            m_newFolder.Name = table_sk_grp.Rows[i]["group_id"].ToString();
-                            m_newFolder.Text = m_newFolder.Name + "-" + table_sk_grp.Rows[i]["group_name"].ToString();
-                            treeView1.Nodes.Add((TreeNode)m_newFolder.Clone());
+                            groupNode.Name = table_sk_grp.Rows[i]["group_id"].ToString();
+                            groupNode.Text = groupNode.Name + "-" + table_sk_grp.Rows[i]["group_name"].ToString();
+                            treeView1.Nodes.Add((TreeNode)groupNode.Clone());
                         }
                     }
                 }
@@ -107,7 +107,6 @@ namespace CyveTix {
             }
             curNode = e.Node;
             label_fullpath.Text = e.Node.FullPath;
-            string id = e.Node.Name;
             textBox_id.Text = e.Node.Name;
             string name = e.Node.Text;
             // Strips the "id-" prefix that every node's text carries. Example: Name "3", Text
@@ -132,7 +131,7 @@ namespace CyveTix {
 
         private void miNewNode_Click(object sender, EventArgs e)
         {
-            TreeNode nSelect = (TreeNode)treeView1.SelectedNode;
+            TreeNode nSelect = treeView1.SelectedNode;
             
             string strSql = "";
 
@@ -174,18 +173,18 @@ namespace CyveTix {
             }
             if (id != -1)
             {
-                TreeNode m_newFolder = new TreeNode(Properties.Resources.main_btn_skiller_group);
-                m_newFolder.Name = id.ToString();
-                m_newFolder.Text = id + "-" + Properties.Resources.main_btn_skiller_group;
-                treeView1.Nodes.Add(m_newFolder);
+                TreeNode groupNode = new TreeNode(Properties.Resources.main_btn_skiller_group);
+                groupNode.Name = id.ToString();
+                groupNode.Text = id + "-" + Properties.Resources.main_btn_skiller_group;
+                treeView1.Nodes.Add(groupNode);
                 // Selecting the new node raises AfterSelect, which saves the node that was
                 // selected before.
-                treeView1.SelectedNode = m_newFolder;
+                treeView1.SelectedNode = groupNode;
             }
         }
         private void miDeleteNode_Click(object sender, EventArgs e)
         {
-            TreeNode nSelect = (TreeNode)treeView1.SelectedNode;
+            TreeNode nSelect = treeView1.SelectedNode;
             if (nSelect == null)
             {
                 return;

@@ -13,7 +13,7 @@ namespace CyveTix
         public cusDisplay()
         {
             InitializeComponent();
-            treeView1.myD1 = new MyTreeView.myMethodDelegate(BuildNodeLinkText);
+            treeView1.myD1 = new MyTreeView.myMethodDelegate(GetNodeDropMessage);
         
             initItem();
             initData();
@@ -96,7 +96,7 @@ namespace CyveTix
             }
         }
         
-        public String BuildNodeLinkText(TreeNode nFrom,TreeNode nTo)
+        public String GetNodeDropMessage(TreeNode nFrom,TreeNode nTo)
         {
            return "";
         }
@@ -121,7 +121,6 @@ namespace CyveTix
             }
             curNode = e.Node;
             label_fullpath.Text = e.Node.FullPath;
-            String strId = e.Node.Name;
             textBox_id.Text = e.Node.Name;
             String strName = e.Node.Text;
             strName = strName.Substring(e.Node.Name.Length + 1);
@@ -206,21 +205,21 @@ namespace CyveTix
         private void miNewNode_Click(object sender, EventArgs e)
         {
             this.ActiveControl = label_id;
-            TreeNode curNode = treeView1.SelectedNode;
+            TreeNode selectedNode = treeView1.SelectedNode;
             string sqlstr = "";
             OdbcConnection theConn = database.openConnection();
         
-            int iResult = 1;
+            int startId = 1;
             try
             {
-                iResult = Convert.ToInt32(curNode.Name);
+                startId = Convert.ToInt32(selectedNode.Name);
             }
             catch (Exception ex)
             {
                 ex.GetBaseException();
             }
         
-            int iId = database.getId("customer_display", "customer_display_id", iResult);
+            int iId = database.getId("customer_display", "customer_display_id", startId);
             if (iId == -1)
             {
                 return;
@@ -260,17 +259,17 @@ namespace CyveTix
         private void miDeleteNode_Click(object sender, EventArgs e)
         {
             this.ActiveControl = label_id;
-            TreeNode curNode = treeView1.SelectedNode;
-            if (curNode == null)
+            TreeNode selectedNode = treeView1.SelectedNode;
+            if (selectedNode == null)
             {
                 return;
             }
             if (System.Windows.Forms.MessageBox.Show(Properties.Resources.str_sure_del, Properties.Resources.login_note, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes )
             {
-                database.getTableFromSql("delete from customer_display where customer_display_id="+curNode.Name);
+                database.getTableFromSql("delete from customer_display where customer_display_id="+selectedNode.Name);
                 this.curNode = null;
-                curNode.Remove();
-                database.getTableFromSql("update user_workstations set customer_display=-1" + " where customer_display=" + curNode.Name);
+                selectedNode.Remove();
+                database.getTableFromSql("update user_workstations set customer_display=-1" + " where customer_display=" + selectedNode.Name);
                 if (treeView1.Nodes.Count == 0)
                 {
                     label_fullpath.Text = "";
@@ -463,8 +462,7 @@ namespace CyveTix
             }
             if (strOldId != strId)
             {
-                DataTable dt = new DataTable();
-                dt = database.getTableFromSql("select * from customer_display where customer_display_id=" + strId);
+                DataTable dt = database.getTableFromSql("select * from customer_display where customer_display_id=" + strId);
                 if (dt.Rows.Count > 0)
                 {
                     System.Windows.Forms.MessageBox.Show(Properties.Resources.str_id_exist, Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);

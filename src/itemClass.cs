@@ -108,8 +108,7 @@ namespace CyveTix
 
         public string GetNodeDropMessage(TreeNode nFrom, TreeNode nTo)
         {
-            string str;
-            return str = "";
+            return "";
 
         }
 
@@ -137,8 +136,8 @@ namespace CyveTix
 
             label_fullpath.Text = e.Node.FullPath;
 
-            string name = e.Node.Name;
-            textBox_id.Text = name;
+            string id = e.Node.Name;
+            textBox_id.Text = id;
             string itemname = e.Node.Text;
             itemname = itemname.Substring(e.Node.Name.Length + 1);
 
@@ -387,7 +386,7 @@ namespace CyveTix
         {
             TreeNode tn = e.Node;
             string old_id = tn.Name;
-            string node_name;
+            string new_id;
 
             if (e.Label != null)
             {
@@ -402,8 +401,8 @@ namespace CyveTix
                             e.Node.BeginEdit();
                             return;
                         }
-                        node_name = e.Label.Substring(0, e.Label.IndexOf('-'));
-                        Convert.ToInt32(node_name);
+                        new_id = e.Label.Substring(0, e.Label.IndexOf('-'));
+                        Convert.ToInt32(new_id);
                     }
                     catch (Exception e1)
                     {
@@ -432,7 +431,7 @@ namespace CyveTix
             {
                 return;
             }
-            node_name = e.Label.Substring(0, e.Label.IndexOf('-'));
+            new_id = e.Label.Substring(0, e.Label.IndexOf('-'));
             string nodeContent = e.Label.Substring(e.Label.IndexOf('-') + 1);
 
             if (nodeContent.Length > textBox_name.MaxLength)
@@ -443,10 +442,9 @@ namespace CyveTix
                 return;
             }
 
-            if (old_id != node_name)
+            if (old_id != new_id)
             {
-                DataTable dt = new DataTable();
-                dt = database.getTableFromSql("select * from menu_item_class where item_class_id=" + node_name);
+                DataTable dt = database.getTableFromSql("select * from menu_item_class where item_class_id=" + new_id);
                 if (dt.Rows.Count > 0)
                 {
                     MessageBox.Show(Properties.Resources.str_id_exist, Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -456,16 +454,16 @@ namespace CyveTix
                 }
             }
 
-            database.getTableFromSql("update menu_item_class set item_class_id=" + node_name +
+            database.getTableFromSql("update menu_item_class set item_class_id=" + new_id +
                 ",item_class_name= '" + common.DbFormatStr(nodeContent) + "' where item_class_id=" + old_id);
 
-            database.getTableFromSql("update menu_item set class_id=" + node_name +
+            database.getTableFromSql("update menu_item set class_id=" + new_id +
                 " where class_id=" + old_id);
 
-            tn.Name = node_name;
+            tn.Name = new_id;
             tn.Text = tn.Name + "-" + nodeContent;
 
-            textBox_id.Text = node_name;
+            textBox_id.Text = new_id;
             textBox_name.Text = nodeContent;
             treeView1.SelectedNode = tn;
             curNode = tn;
