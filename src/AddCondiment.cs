@@ -144,8 +144,7 @@ namespace CyveTix
             {
                 string sql;
                 sql = "select * from menu_item where item_id = " + gItemId;
-                DataTable dd = new DataTable();
-                dd = database.getTableFromSql(sql);
+                DataTable dd = database.getTableFromSql(sql);
                 if (dd.Rows.Count > 0)
                 {
                     textBox_id.Text = dd.Rows[0]["item_id"].ToString();
@@ -341,8 +340,7 @@ namespace CyveTix
                 sql = "select item_id from ";          //编码的唯一性检查
                 sql = sql + "menu_item where item_id=";
                 sql = sql + sId;
-                DataTable ss = new DataTable();
-                ss = database.getTableFromSql(sql);
+                DataTable ss = database.getTableFromSql(sql);
                 if (ss.Rows.Count > 0)
                 {
                     MessageBox.Show(CyveTix.Properties.Resources.str_id_exist,

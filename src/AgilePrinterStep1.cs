@@ -69,17 +69,17 @@ namespace CyveTix
         {
             checkBox_cutpaper.Checked = false;
             
-            DataTable main = database.getTableFromSql(
+            DataTable dt = database.getTableFromSql(
                  "select printer_name,paper_width,print_device_name,print_table_number"
                 + " from print_devices where print_device_id = 1");
-            if (main.Rows.Count > 0)
+            if (dt.Rows.Count > 0)
             {
-                comboBox_printer.Text= main.Rows[0][0].ToString();
-                comboBox_paperwidth.Text = main.Rows[0][1].ToString();
-                textBox_name.Text = main.Rows[0][2].ToString();
+                comboBox_printer.Text= dt.Rows[0][0].ToString();
+                comboBox_paperwidth.Text = dt.Rows[0][1].ToString();
+                textBox_name.Text = dt.Rows[0][2].ToString();
                 // Only a value whose string form is exactly "True" checks the box. Anything else,
                 // including DBNull, leaves it unchecked.
-                if (main.Rows[0][3].ToString() == "True")
+                if (dt.Rows[0][3].ToString() == "True")
                     checkBox_cutpaper.Checked = true;
             }
             else
@@ -90,24 +90,24 @@ namespace CyveTix
                 textBox_name.Text =Properties.Resources.printstep1_shouyin;
             }
 
-            main = database.getTableFromSql("select line_1"
+            dt = database.getTableFromSql("select line_1"
                          + " from descriptors_headers where descriptors_headers_id = 1");
-            if (main.Rows.Count > 0)
+            if (dt.Rows.Count > 0)
             {
-                textBox_header.Text=main.Rows[0][0].ToString();
+                textBox_header.Text=dt.Rows[0][0].ToString();
             }
             else
             {
                 textBox_header.Text = "";
             }
-            main = database.getTableFromSql("select line_1,line_2,line_3"
+            dt = database.getTableFromSql("select line_1,line_2,line_3"
                         + " from descriptors_trailers where descriptors_trailers_id = 1");
 
-            if (main.Rows.Count > 0)
+            if (dt.Rows.Count > 0)
             {
-                textBox_tail1.Text=main.Rows[0][0].ToString();
-                textBox_tail2.Text=main.Rows[0][1].ToString();
-                textBox_tail3.Text=main.Rows[0][2].ToString();
+                textBox_tail1.Text=dt.Rows[0][0].ToString();
+                textBox_tail2.Text=dt.Rows[0][1].ToString();
+                textBox_tail3.Text=dt.Rows[0][2].ToString();
             }
             else
             {

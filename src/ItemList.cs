@@ -304,8 +304,8 @@ namespace CyveTix
         private void Dt2Show(DataTable dtTmp2)
         {
             int menuItemClass = 0;
-            int itemNum2=0;
-            int itemNum3=0;
+            int noMajorNum=0;
+            int noFamilyNum=0;
 
             dataGridView1.Rows.Clear();
             for (int i = 0; i < dtTmp2.Rows.Count;i++ )
@@ -441,21 +441,21 @@ namespace CyveTix
                 // cell means no major group.
                 if(dgvr.Cells[j-1].Value.ToString().Length == 0)
                 {
-                    itemNum2 = itemNum2 + 1 ;
+                    noMajorNum = noMajorNum + 1 ;
                 }
 
                 dgvr.Cells[j++].Value=dtTmp2.Rows[i]["family_group_name"].ToString();
 
                 if(dgvr.Cells[j-1].Value.ToString().Length == 0)
                 {
-                    itemNum3 = itemNum3 + 1 ;
+                    noFamilyNum = noFamilyNum + 1 ;
                 }
                 dataGridView1.Rows.Add(dgvr);
             }
 
             label_note.Text="";
-            label_note.Text += Resources.il_note2 + itemNum2 +"   ";
-            label_note.Text += Resources.il_note3 + itemNum3 +"   ";
+            label_note.Text += Resources.il_note2 + noMajorNum +"   ";
+            label_note.Text += Resources.il_note3 + noFamilyNum +"   ";
 
             // Rows.Count equals the data rows because AllowUserToAddRows is false.
             label_itemNum.Text = Resources.il_itemNum + dataGridView1.Rows.Count;
@@ -737,7 +737,7 @@ namespace CyveTix
 
             try
             {
-                int t = Convert.ToInt32(tn.Name);
+                Convert.ToInt32(tn.Name);
             }
             catch(Exception ex)
             {

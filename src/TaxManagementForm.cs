@@ -332,7 +332,7 @@ namespace CyveTix
             {
                 string sql = "update tax set tax_group=" + nTo.Name;
                 sql = sql + " where tax_id = " + nFrom.Name;
-                DataTable dt1 = database.getTableFromSql(sql);
+                database.getTableFromSql(sql);
             }
             return "";
         }
@@ -435,8 +435,8 @@ namespace CyveTix
             OdbcConnection conn = database.openConnection();
             int sequence_no = 1;
             // A result of -1 ends the add with nothing inserted.
-            int item_id = database.getId("tax", "tax_id",sequence_no);
-            if (item_id == -1)
+            int tax_id = database.getId("tax", "tax_id",sequence_no);
+            if (tax_id == -1)
             {
                 return;
             }
@@ -444,7 +444,7 @@ namespace CyveTix
             // A new tax starts with type 0, amount 0, a range of 0 to 1000000 and the r_tax name.
             // The node text follows the same "id-name" form.
             sql = "insert into tax(tax_id,tax_name,tax_type,amount,start_amount,end_amount,tax_group)";
-            sql = sql + " values('" + item_id + "','" + Properties.Resources.r_tax + "',0,0,0,1000000," + p_id + ")";
+            sql = sql + " values('" + tax_id + "','" + Properties.Resources.r_tax + "',0,0,0,1000000," + p_id + ")";
             try
             {
                 OdbcCommand cmd = new OdbcCommand(sql, conn);
@@ -456,13 +456,13 @@ namespace CyveTix
                 MessageBox.Show(ex.ToString(), Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            if (item_id != -1)
+            if (tax_id != -1)
             {
                 TreeNode node = new TreeNode(Properties.Resources.r_tax);
-                node.Name = item_id.ToString();
+                node.Name = tax_id.ToString();
 
 
-                node.Text = item_id + "-"+Properties.Resources.r_tax;
+                node.Text = tax_id + "-"+Properties.Resources.r_tax;
                 if (cur_node.Level == 0)
                 {
                     cur_node.Nodes.Add(node);
@@ -594,9 +594,9 @@ namespace CyveTix
                 try
                 {
                     // Parsed only to validate; the raw text is what gets stored.
-                    decimal dec1 = Convert.ToDecimal(textBox_amount.Text);
-                    decimal dec2 = Convert.ToDecimal(textBox_start_amount.Text);
-                    decimal dec3 = Convert.ToDecimal(textBox_end_amount.Text);
+                    Convert.ToDecimal(textBox_amount.Text);
+                    Convert.ToDecimal(textBox_start_amount.Text);
+                    Convert.ToDecimal(textBox_end_amount.Text);
                 }
                 catch (Exception ex)
                 {
@@ -760,7 +760,6 @@ namespace CyveTix
             }
             if (curid != newid)
             {
-                DataTable dt = new DataTable();
                 if (curNode.Level == 1)
                 {
                     sql = "select * from tax where tax_id=";
@@ -771,7 +770,7 @@ namespace CyveTix
                     sql = "select * from tax_group where tax_group_id=";
                     sql = sql + newid;
                 }
-                dt = database.getTableFromSql(sql);
+                DataTable dt = database.getTableFromSql(sql);
                 if (dt.Rows.Count > 0)
                 {
                     MessageBox.Show(Properties.Resources.str_id_exist, Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -843,14 +842,14 @@ namespace CyveTix
             string sql = "";
             OdbcConnection conn = database.openConnection();
             int sequence_no = 1;
-            int rvc_id = database.getId("tax_group","tax_group_id", sequence_no);
-            if (rvc_id == -1)
+            int tax_group_id = database.getId("tax_group","tax_group_id", sequence_no);
+            if (tax_group_id == -1)
             {
                 return;
             }
 
             sql = "insert into tax_group(tax_group_id,tax_group_name)";
-            sql = sql + " values('" + rvc_id + "','" + Properties.Resources.r_taxgroup + "')";
+            sql = sql + " values('" + tax_group_id + "','" + Properties.Resources.r_taxgroup + "')";
             try
             {
                 OdbcCommand cmd = new OdbcCommand(sql, conn);
@@ -863,11 +862,11 @@ namespace CyveTix
                 MessageBox.Show(ex.ToString(), Properties.Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            if (rvc_id != -1)
+            if (tax_group_id != -1)
             {
                 TreeNode node = new TreeNode(Properties.Resources.r_taxgroup);
-                node.Name = rvc_id.ToString();
-                node.Text = rvc_id + "-" + Properties.Resources.r_taxgroup;
+                node.Name = tax_group_id.ToString();
+                node.Text = tax_group_id + "-" + Properties.Resources.r_taxgroup;
                 this.treeView1.Nodes.Add(node);
                 treeView1.SelectedNode = node;
             }
@@ -905,36 +904,36 @@ namespace CyveTix
                 return;
             }
             // The item's Name holds the target group id, set in ChangeRvc.
-            string rvc_name = ((ToolStripMenuItem)sender).Name;
-            TreeNode rvc_node_from = new TreeNode();
-            TreeNode rvc_node_to = null;
+            string toNodeId = ((ToolStripMenuItem)sender).Name;
+            TreeNode tnFrom = new TreeNode();
+            TreeNode tnTo = null;
             // Runs once. The loop exists so break can leave before any change when the tax is
             // already in the chosen group.
             for (int i = 0; i < 1; i++)
             {
-                rvc_node_from = curNode.Parent;
-                if (rvc_node_from.Name == rvc_name)
+                tnFrom = curNode.Parent;
+                if (tnFrom.Name == toNodeId)
                 {
                     break;
                 }
                 for (int j = 0; j < treeView1.Nodes.Count; j++)
                 {
-                    if (treeView1.Nodes[j].Name == rvc_name)
+                    if (treeView1.Nodes[j].Name == toNodeId)
                     {
-                        rvc_node_to = treeView1.Nodes[j];
+                        tnTo = treeView1.Nodes[j];
                         break;
                     }
                 }
                 // The clone goes under the target group and the original is removed from the
                 // source. The database is then updated through ReassignTaxGroup.
-                TreeNode cur_node_yes = (TreeNode)curNode.Clone();
-                TreeNode cur_node_no = curNode;
-                rvc_node_to.Nodes.Add(cur_node_yes);
+                TreeNode newTn = (TreeNode)curNode.Clone();
+                TreeNode oldTn = curNode;
+                tnTo.Nodes.Add(newTn);
                 // Cleared before the original is removed, so the selection change that follows
                 // does not save through the detached node.
                 curNode = null;
-                rvc_node_from.Nodes.Remove(cur_node_no);
-                ReassignTaxGroup(cur_node_yes, rvc_node_to);
+                tnFrom.Nodes.Remove(oldTn);
+                ReassignTaxGroup(newTn, tnTo);
             }
 
             

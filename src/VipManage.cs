@@ -44,10 +44,10 @@ namespace CyveTix
         private void InitData()
         {
             string sqlstr = "select * from vip_setting";
-            DataTable dtab_jsfa = database.getTableFromSql(sqlstr);
-            if (dtab_jsfa.Rows.Count > 0)
+            DataTable dtab_setting = database.getTableFromSql(sqlstr);
+            if (dtab_setting.Rows.Count > 0)
             {
-                textBox_ip.Text = dtab_jsfa.Rows[0]["ip_addr"].ToString();
+                textBox_ip.Text = dtab_setting.Rows[0]["ip_addr"].ToString();
             }
             // Online mode is recognised only by an exact match on this host. Any other value
             // selects local mode, including an empty value or a missing row.
@@ -98,7 +98,7 @@ namespace CyveTix
             // nothing is stored.
             string sqlstr = "update vip_setting set" +
                             " ip_addr='" + common.DbFormatStr(inputStrip) + "'";
-            DataTable dtab_dq = database.getTableFromSql(sqlstr);
+            database.getTableFromSql(sqlstr);
             // This always returns 0, so both callers always go on to their next step.
             return 0;
         }

@@ -69,19 +69,19 @@ namespace CyveTix
         private void InitData()
         {
             string sqlstr = "select * from webreport_setting";
-            DataTable dtab_jsfa = database.getTableFromSql(sqlstr);
+            DataTable dtab_setting = database.getTableFromSql(sqlstr);
             // With no rows, the text boxes stay empty and both pickers keep the time at which the
             // form was created.
-            if (dtab_jsfa.Rows.Count > 0)
+            if (dtab_setting.Rows.Count > 0)
             {
-                textBox_serverPort.Text = dtab_jsfa.Rows[0]["cr_port"].ToString();
-                textBox_url.Text = dtab_jsfa.Rows[0]["cr_url"].ToString();
-                textBox_serverUser.Text = dtab_jsfa.Rows[0]["cr_res_id"].ToString();
-                textBox_serverPwd.Text = dtab_jsfa.Rows[0]["cr_res_pwd"].ToString();
+                textBox_serverPort.Text = dtab_setting.Rows[0]["cr_port"].ToString();
+                textBox_url.Text = dtab_setting.Rows[0]["cr_url"].ToString();
+                textBox_serverUser.Text = dtab_setting.Rows[0]["cr_res_id"].ToString();
+                textBox_serverPwd.Text = dtab_setting.Rows[0]["cr_res_pwd"].ToString();
                 // Setting Text makes the picker parse the stored time into its Value, so it is
                 // written in the picker's own custom format; NULL gives "", which resets it.
-                dateTimePicker_lastendtime.Text = String.Format("{0:" + dateTimePicker_lastendtime.CustomFormat + "}", dtab_jsfa.Rows[0]["cr_last_endtime"]);
-                dateTimePicker_lasttime.Text = String.Format("{0:" + dateTimePicker_lasttime.CustomFormat + "}", dtab_jsfa.Rows[0]["cr_last_time"]);
+                dateTimePicker_lastendtime.Text = String.Format("{0:" + dateTimePicker_lastendtime.CustomFormat + "}", dtab_setting.Rows[0]["cr_last_endtime"]);
+                dateTimePicker_lasttime.Text = String.Format("{0:" + dateTimePicker_lasttime.CustomFormat + "}", dtab_setting.Rows[0]["cr_last_time"]);
                
             }
         }
@@ -129,8 +129,8 @@ namespace CyveTix
             sqlstr += "',cr_last_endtime='" + dateTimePicker_lastendtime.Value.ToString("yyyy-MM-dd H-mm-ss");
             sqlstr += "',cr_last_time='" + dateTimePicker_lasttime.Value.ToString("yyyy-MM-dd H-mm-ss");
             sqlstr += "'";
-            // The returned table is not used, and the form closes whether or not any row changed.
-            DataTable dtab_jsfa = database.getTableFromSql(sqlstr);
+            // The form closes whether or not any row changed.
+            database.getTableFromSql(sqlstr);
             Close();
         }
 
