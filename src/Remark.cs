@@ -78,7 +78,7 @@ namespace CyveTix
             this.button_save.Text = Properties.Resources.btn_save;
             this.button_add.MouseClick += new MouseEventHandler(this.miNewNode_Click);
             this.button_delete.MouseClick += new MouseEventHandler(this.miDeleteNode_Click);
-            this.button_addone.MouseClick += new MouseEventHandler(this.miNewRvc_Click);
+            this.button_addone.MouseClick += new MouseEventHandler(this.miNewGroup_Click);
             this.button_add.Text = Properties.Resources.btn_remark_item;
             this.button_addone.Text = Properties.Resources.btn_remark_group;
         }
@@ -527,7 +527,7 @@ namespace CyveTix
         /// KeyPreview is on, so the form sees these keys before the focused control. F2 edits
         /// curNode, and Enter moves focus to the next control.
         /// </summary>
-        private void tables_KeyDown(object sender, KeyEventArgs e)
+        private void Remark_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyData.Equals(Keys.F2) && (this.curNode != null))
             {
@@ -539,7 +539,7 @@ namespace CyveTix
             }
         }
 
-        private void miNewRvc_Click(object sender, EventArgs e)
+        private void miNewGroup_Click(object sender, EventArgs e)
         {
             this.ActiveControl = this.label_id;
             string cmdText = "";
@@ -819,7 +819,7 @@ namespace CyveTix
             this.KeyPreview = true;
             this.Name = "Remark";
             this.Text = "Remark";
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tables_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Remark_KeyDown);
             this.groupBox_info.ResumeLayout(false);
             this.groupBox_info.PerformLayout();
             this.ResumeLayout(false);

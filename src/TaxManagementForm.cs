@@ -25,7 +25,7 @@ namespace CyveTix
             this.miCollaspeAll.Text = Properties.Resources.str_coll_node;
             this.miShowPlusMinus.Text = Properties.Resources.str_show_plus;
             this.miShowLine.Text = Properties.Resources.str_show_line;
-            this.miNewRvc.Text = Properties.Resources.str_insert_node + Properties.Resources.r_taxgroup;
+            this.miNewGroup.Text = Properties.Resources.str_insert_node + Properties.Resources.r_taxgroup;
             this.toolStripMenuItem1.Text = Properties.Resources.str_right_move;
             textBox_name.TextChanged += new EventHandler(textChanged);
         }
@@ -112,9 +112,9 @@ namespace CyveTix
 
             button_add.MouseClick += new MouseEventHandler(miNewNode_Click);
             button_delete.MouseClick += new MouseEventHandler(miDeleteNode_Click);
-            button_addone.MouseClick += new MouseEventHandler(miNewRvc_Click);
+            button_addone.MouseClick += new MouseEventHandler(miNewGroup_Click);
             button_addone.Text = Properties.Resources.tax_btn_addone;
-            ChangeRvc();
+            ChangeGroupMenu();
 
             checkBox_isInTax.Text = Properties.Resources.tax_cb_isintax;
         }
@@ -528,7 +528,7 @@ namespace CyveTix
                 n.Remove();
                 if (n.Level == 0)
                 {
-                    this.ChangeRvc();
+                    this.ChangeGroupMenu();
                 }
                 if (treeView1.Nodes.Count == 0)
                 {
@@ -668,7 +668,7 @@ namespace CyveTix
                         curNode.Name != textBox_id.Text
                         || curNode.Text != textBox_id.Text + "-" + textBox_name.Text)
                 {
-                    ChangeRvc();
+                    ChangeGroupMenu();
                 }
             }
             // textBox_id is read-only, so the id normally changes only through a label edit, which
@@ -808,7 +808,7 @@ namespace CyveTix
                 database.getTableFromSql(sql);
                 // Move-to items carry group ids in their Name, so they are rebuilt after a
                 // renumber.
-                this.ChangeRvc();
+                this.ChangeGroupMenu();
             }
             node.Name = newid;
             // Set in the same "id-name" form that the label edit produces, so later Substring
@@ -829,7 +829,7 @@ namespace CyveTix
            
         }
 
-        private void tables_KeyDown(object sender, KeyEventArgs e)
+        private void TaxManagementForm_KeyDown(object sender, KeyEventArgs e)
         {
             // KeyPreview is on, so Enter anywhere on the form moves focus to the next control.
             if (e.KeyData.Equals(Keys.Return))
@@ -837,7 +837,7 @@ namespace CyveTix
                 this.SelectNextControl(this.ActiveControl, true, true, true, true);
             }
         }
-        private void miNewRvc_Click(object sender, EventArgs e)
+        private void miNewGroup_Click(object sender, EventArgs e)
         {
             string sql = "";
             OdbcConnection conn = database.openConnection();
@@ -855,7 +855,7 @@ namespace CyveTix
                 OdbcCommand cmd = new OdbcCommand(sql, conn);
                 cmd.ExecuteNonQuery();
                 cmd.Dispose();
-                this.ChangeRvc();
+                this.ChangeGroupMenu();
             }
             catch (Exception ex)
             {
@@ -897,13 +897,13 @@ namespace CyveTix
                 this.miNewNode.Enabled = true;
             }
         }
-        void MoveRvc(object sender, EventArgs e)
+        void MoveTax(object sender, EventArgs e)
         {
             if (curNode == null || curNode.Level != 1)
             {
                 return;
             }
-            // The item's Name holds the target group id, set in ChangeRvc.
+            // The item's Name holds the target group id, set in ChangeGroupMenu.
             string toNodeId = ((ToolStripMenuItem)sender).Name;
             TreeNode tnFrom = new TreeNode();
             TreeNode tnTo = null;
@@ -940,10 +940,10 @@ namespace CyveTix
 
         }
         //更改了税组信息
-        private void ChangeRvc()
+        private void ChangeGroupMenu()
         {
             // Rebuilds the move-to submenu from tax_group on every call; each item's Name is the
-            // group id that MoveRvc reads. Call it after a group is added, renamed, renumbered or
+            // group id that MoveTax reads. Call it after a group is added, renamed, renumbered or
             // deleted.
             DataTable dt = database.getTableFromSql("select * from tax_group");
             this.toolStripMenuItem1.DropDownItems.Clear();
@@ -956,7 +956,7 @@ namespace CyveTix
                         ToolStripMenuItem tsmi = new ToolStripMenuItem();
                         tsmi.Name = dt.Rows[i]["tax_group_id"].ToString();
                         tsmi.Text = dt.Rows[i]["tax_group_id"].ToString() + "-" + dt.Rows[i]["tax_group_name"].ToString();
-                        tsmi.Click += new EventHandler(this.MoveRvc);
+                        tsmi.Click += new EventHandler(this.MoveTax);
                         this.toolStripMenuItem1.DropDownItems.Add(tsmi);
                     }
                 }
@@ -1001,7 +1001,7 @@ namespace CyveTix
             this.button_close = new System.Windows.Forms.Button();
             this.contextMenuOfTv = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.miNewNode = new System.Windows.Forms.ToolStripMenuItem();
-            this.miNewRvc = new System.Windows.Forms.ToolStripMenuItem();
+            this.miNewGroup = new System.Windows.Forms.ToolStripMenuItem();
             this.miDeleteNode = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.Misep1 = new System.Windows.Forms.ToolStripSeparator();
@@ -1238,7 +1238,7 @@ namespace CyveTix
             // 
             this.contextMenuOfTv.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.miNewNode,
-            this.miNewRvc,
+            this.miNewGroup,
             this.miDeleteNode,
             this.toolStripMenuItem1,
             this.Misep1,
@@ -1258,12 +1258,12 @@ namespace CyveTix
             this.miNewNode.Text = "添加新节点(&N)";
             this.miNewNode.Click += new System.EventHandler(this.miNewNode_Click);
             // 
-            // miNewRvc
+            // miNewGroup
             // 
-            this.miNewRvc.Name = "miNewRvc";
-            this.miNewRvc.Size = new System.Drawing.Size(164, 22);
-            this.miNewRvc.Text = "添加RVC";
-            this.miNewRvc.Click += new System.EventHandler(this.miNewRvc_Click);
+            this.miNewGroup.Name = "miNewGroup";
+            this.miNewGroup.Size = new System.Drawing.Size(164, 22);
+            this.miNewGroup.Text = "添加RVC";
+            this.miNewGroup.Click += new System.EventHandler(this.miNewGroup_Click);
             // 
             // miDeleteNode
             // 
@@ -1531,7 +1531,7 @@ namespace CyveTix
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.Name = "tax";
             this.Text = "itemManage";
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tables_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TaxManagementForm_KeyDown);
             this.groupBox_info.ResumeLayout(false);
             this.groupBox_info.PerformLayout();
             this.groupBox1.ResumeLayout(false);
@@ -1558,7 +1558,7 @@ namespace CyveTix
         private ContextMenuStrip contextMenuOfTv;
         private ToolStripMenuItem miNewNode;
         private ToolStripMenuItem miDeleteNode;
-        private ToolStripMenuItem miNewRvc;
+        private ToolStripMenuItem miNewGroup;
         private ToolStripSeparator Misep1;
         private ToolStripMenuItem miExpandAll;
         private ToolStripMenuItem miCollaspeAll;

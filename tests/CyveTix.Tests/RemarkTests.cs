@@ -44,8 +44,8 @@ namespace CyveTix.Tests
                 MyTreeView tv = Ui.Field<MyTreeView>(f, "treeView1");
                 Ui.Run(() =>
                 {
-                    Ui.Call(f, "miNewRvc_Click", null, EventArgs.Empty);
-                    Ui.Call(f, "miNewRvc_Click", null, EventArgs.Empty);
+                    Ui.Call(f, "miNewGroup_Click", null, EventArgs.Empty);
+                    Ui.Call(f, "miNewGroup_Click", null, EventArgs.Empty);
                     Ui.Select(f, tv.Nodes["1"]);
                     Ui.Field<TextBox>(f, "textBox_name").Text = "Kitchen";
                     Ui.Field<CheckBox>(f, "checkBox_opentable").Checked = true;
@@ -128,7 +128,7 @@ namespace CyveTix.Tests
                     Ui.Select(f, tv.Nodes["1"]);
                     Ui.Call(f, "miDeleteNode_Click", null, EventArgs.Empty);
                     Assert.Equal(new[] { Properties.Resources.str_cannot_delete }, Ui.Messages);
-                    Ui.Call(f, "miNewRvc_Click", null, EventArgs.Empty);
+                    Ui.Call(f, "miNewGroup_Click", null, EventArgs.Empty);
                     Ui.Select(f, tv.Nodes["1"]);
                     Ui.Call(f, "miDeleteNode_Click", null, EventArgs.Empty);
                     Assert.Equal(Properties.Resources.str_del_note_error, Ui.Messages.Last());

@@ -45,8 +45,8 @@ namespace CyveTix.Tests
                 MyTreeView tv = Ui.Field<MyTreeView>(f, "treeView1");
                 Ui.Run(() =>
                 {
-                    Ui.Call(f, "miNewRvc_Click", null, EventArgs.Empty);
-                    Ui.Call(f, "miNewRvc_Click", null, EventArgs.Empty);
+                    Ui.Call(f, "miNewGroup_Click", null, EventArgs.Empty);
+                    Ui.Call(f, "miNewGroup_Click", null, EventArgs.Empty);
                     Assert.Equal(Properties.Resources.r_taxgroup, Db.Value("select tax_group_name from tax_group where tax_group_id=2"));
 
                     Ui.Select(f, tv.Nodes["1"]);
@@ -68,7 +68,7 @@ namespace CyveTix.Tests
                     // Moved to group 2 through the move-to menu, then back by drag and drop: the
                     // node is already under the target when myD1 runs.
                     ToolStripMenuItem moveTo = Ui.Field<ToolStripMenuItem>(f, "toolStripMenuItem1");
-                    Ui.Call(f, "MoveRvc", moveTo.DropDownItems["2"], EventArgs.Empty);
+                    Ui.Call(f, "MoveTax", moveTo.DropDownItems["2"], EventArgs.Empty);
                     Assert.Equal("2", Db.Value("select tax_group from tax where tax_id=9"));
                     Assert.Empty(tv.Nodes["7"].Nodes);
                     Assert.Equal("", Ui.Drop(tv, tv.Nodes["2"].Nodes["9"], tv.Nodes["7"]));
