@@ -342,7 +342,7 @@ namespace CyveTix.main_panels
 
             }
             //1、读取数据
-            string str = "";
+            string str_errslu = "";
             int errnum = 0;
 
             string str_errinfo = "";
@@ -479,12 +479,12 @@ namespace CyveTix.main_panels
                         if (sluId == -1 || sluId > 999)//如果取得的sluid为-1时出错
                         {
                             errnum++;
-                            str += itemId + Resources.importitem_note_errorslu;
+                            str_errslu += itemId + Resources.importitem_note_errorslu;
                             // Adds a line break after every fourth entry to keep the message box
                             // readable.
                             if (errnum % 4 == 0)
                             {
-                                str = str + "\r\n";
+                                str_errslu = str_errslu + "\r\n";
                             }
                             continue;
                         }
@@ -865,9 +865,9 @@ namespace CyveTix.main_panels
             connExcel.Close();
             // Unknown-category messages and failed-row messages are shown together. The success
             // note appears only when both are empty.
-            if (str.Length > 0 || str_errinfo.Length > 0)
+            if (str_errslu.Length > 0 || str_errinfo.Length > 0)
             {
-                MessageBox.Show(str +"\r\n" +str_errinfo, Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(str_errslu +"\r\n" +str_errinfo, Resources.login_note, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
@@ -1074,8 +1074,7 @@ namespace CyveTix.main_panels
                     // The inner join leaves out dishes whose slu_id has no secondary-menu row.
                     string strSql = "select menu_item.*, dmi_slu_name from menu_item,descriptors_menu_item_slu where slu_id=dmi_slu_id and menu_item.item_type <> 1";
 
-                    System.Data.DataTable dtfind = new DataTable();
-                    dtfind = database.getTableFromSql(strSql);
+                    System.Data.DataTable dtfind = database.getTableFromSql(strSql);
                     // OLE DB binds "?" parameters by position, so the Add order below must follow
                     // the column order.
                     OleDbCommand cmd = new OleDbCommand("INSERT INTO  [Menu_Item] VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", conn);
@@ -1121,7 +1120,6 @@ namespace CyveTix.main_panels
                     // One row per secondary-to-main link, so a secondary linked to several mains
                     // is written once per link.
                     strSql = "select * from descriptors_menu_item_slu,item_main_group where dmi_slu_id=second_group_id";
-                    dtfind = new DataTable();
                     dtfind = database.getTableFromSql(strSql);
                     cmd = new OleDbCommand("INSERT INTO  [Secondary_Menu] VALUES (?,?,?)", conn);
                     for (int j = 0; j < dtfind.Rows.Count; j++)
@@ -1140,7 +1138,6 @@ namespace CyveTix.main_panels
                     // item_main_group has one row per secondary, so grouping by main_group_id
                     // gives one row per main menu.
                     strSql = "select * from item_main_group GROUP BY main_group_id";
-                    dtfind = new DataTable();
                     dtfind = database.getTableFromSql(strSql);
                     cmd = new OleDbCommand("INSERT INTO  [Main_Menu] VALUES (?,?)", conn);
                     for (int j = 0; j < dtfind.Rows.Count; j++)
@@ -1160,7 +1157,6 @@ namespace CyveTix.main_panels
                         + " from menu_item,condiment_membership,condiment_groups "
                         + " WHERE item_type = 1 AND menu_item.item_id = condiment_membership.menu_item_id "
                         + " AND condiment_membership.condiment_groups_id = condiment_groups.scomdiment_groups_id ";
-                    dtfind = new DataTable();
                     dtfind = database.getTableFromSql(strSql);
                     cmd = new OleDbCommand("INSERT INTO  [Condiments] VALUES (?,?,?,?,?,?)", conn);
                     for (int j = 0; j < dtfind.Rows.Count; j++)
@@ -1180,7 +1176,6 @@ namespace CyveTix.main_panels
                     command.ExecuteNonQuery();
 
                     strSql = "select * from condiment_groups ";
-                    dtfind = new DataTable();
                     dtfind = database.getTableFromSql(strSql);
                     cmd = new OleDbCommand("INSERT INTO  [Condiment_Groups] VALUES (?,?)", conn);
                     for (int j = 0; j < dtfind.Rows.Count; j++)
