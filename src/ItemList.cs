@@ -1505,10 +1505,10 @@ namespace CyveTix
                     // The pad server sits in a sibling folder. A startup path of C:\App\bin gives
                     // C:\App\pad_server\GingkoManager.exe, which is quoted in case the path has
                     // spaces.
-                    string s1 = Application.StartupPath;
-                    s1 = s1.Substring(0, s1.LastIndexOf("\\"));
-                    s1 += "\\pad_server\\GingkoManager.exe";
-                    common.StartProcess("\"" + s1 + "\"", "sync=1");
+                    string path = Application.StartupPath;
+                    path = path.Substring(0, path.LastIndexOf("\\"));
+                    path += "\\pad_server\\GingkoManager.exe";
+                    common.StartProcess("\"" + path + "\"", "sync=1");
                 }
             }
         }

@@ -100,10 +100,10 @@ namespace CyveTix.main_panels
 
 		private void ll_pbht_LinkClicked(object sender, EventArgs e)
 		{
-			string _d=Application.StartupPath;
-			_d=_d.Substring(0,_d.LastIndexOf("\\"));
-			_d+="\\pad_server\\GingkoManager.exe";
-			common.RunExe("\""+_d+"\"");
+			string _path=Application.StartupPath;
+			_path=_path.Substring(0,_path.LastIndexOf("\\"));
+			_path+="\\pad_server\\GingkoManager.exe";
+			common.RunExe("\""+_path+"\"");
 		}
 		
 		private void ll_kcgl_LinkClicked(object sender, EventArgs e)
@@ -144,9 +144,9 @@ namespace CyveTix.main_panels
 		{
 			// The path is StartupPath plus the file name, wrapped in quotes so that a folder
 			// containing spaces is passed as one path.
-			string _d=Application.StartupPath;
-			_d+="\\PrintTemplateManager.exe";
-			common.RunExe("\""+_d+"\"");
+			string _path=Application.StartupPath;
+			_path+="\\PrintTemplateManager.exe";
+			common.RunExe("\""+_path+"\"");
 		}
 
 		protected override void Dispose(bool disposing)
