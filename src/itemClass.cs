@@ -136,8 +136,7 @@ namespace CyveTix
 
             label_fullpath.Text = e.Node.FullPath;
 
-            string id = e.Node.Name;
-            textBox_id.Text = id;
+            textBox_id.Text = e.Node.Name;
             string itemname = e.Node.Text;
             itemname = itemname.Substring(e.Node.Name.Length + 1);
 
